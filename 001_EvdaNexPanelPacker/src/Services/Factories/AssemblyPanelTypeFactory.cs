@@ -1,0 +1,11 @@
+using Autodesk.Revit.DB;
+
+namespace EvdaNex.PanelPacker.Services.Factories
+{
+    /// <summary>
+    /// Has no members.
+    /// </summary>
+    public class AssemblyPanelTypeFactory
+    {
+    }
+}

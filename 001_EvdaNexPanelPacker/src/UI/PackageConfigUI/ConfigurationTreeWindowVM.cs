@@ -1,0 +1,242 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Reflection;
+using System.Windows;
+using Ac.Mui;
+using EvdaNex.CommonControls.UI.RepositoriesUI.RepositoryManager.Events;
+using EvdaNex.CommonControls.UI.TreeConfiguration;
+using EvdaNex.CommonControls.UI.TreeConfiguration.Classes;
+using EvdaNex.CommonControls.UI.TreeConfiguration.Classes.Interfaces;
+using EvdaNex.ElementExtentions;
+using EvdaNex.PanelPacker.Persistance;
+using EvdaNex.Utilities;
+using EvdaNex.Wpf.Extensions.ObservableCollections;
+using Prism.Events;
+
+
+namespace EvdaNex.PanelPacker.UI.PackageConfigUI
+{
+    /// <summary>
+    /// View model for the configuration tree: one node per settings area, and every tab shares the
+    /// same ConfigurationMainViewModel as its data.
+    /// </summary>
+    public class ConfigurationTreeWindowVM : TreeWindowVM
+    {
+        private DocumentContainer _docH;
+        private ConfigurationMainViewModel _sas;
+
+        public ConfigurationMainViewModel SAS
+        {
+            get { return _sas; }
+            set { _sas = value; }
+        }
+        /// <summary>
+        /// Not used anywhere in this class; the node images below use their own package URIs.
+        /// </summary>
+        private string TreeImagesBasePath => @"pack://application:,,,/EvdaNex.Revit.FramingExtensions4D;component\Forms\PartConfiguration\Resources\Images\Tree\";
+
+        private IEventAggregator _eventAggregator;
+
+
+        public ConfigurationTreeWindowVM(IEventAggregator eventAggregator, DocumentContainer docH, PackagingConfig config) : base(config)
+        {
+            this._eventAggregator = eventAggregator;
+            this._docH = docH;
+            this._sas = new ConfigurationMainViewModel(docH);
+            // Binds the config before subscribing to changes, so this initial load does not fire
+            // SettingsChangeed.
+            _sas.BindActiveConfig(config);
+            _sas.PropertyChanged += SettingsChangeed;
+            InitTabs();
+        }
+        private void InitTabs()
+        {
+            #region settings
+            // Node order here sets the order shown in the tree, and the key strings name the tabs
+            // that the ConfigTemplates resources must supply.
+            this.TreeNodes.Add(new TreeViewNodeProvider(Localization.GetString("globalCaptionCommonSettings", "Common Settings"),
+                new ObservableCollectionEx<ITreeViewTabProvider>
+                {
+                    new ConfigurationTreeTab("CommonSettingsTab",Localization.GetString("globalCaptionCommonSettings", "Common Settings"),"")
+                    {
+                         // Every tab gets the same SAS instance, so an edit on one tab is seen by
+                         // all of them and by CollectCurrentConfiguration.
+                         TabOutterImageVisible = false,GroupBoxDisplayName = null,Data = SAS
+                    }
+                },"CommonSettings")
+            { ImageResourceName = @"pack://application:,,,/EvdaNex.PanelPacker;component\UI\PackageConfigUI\Resources\Tree\MainSettings.png" });
+            #endregion
+
+            //# loading panels
+            this.TreeNodes.Add(new TreeViewNodeProvider(Localization.GetString("globalCaptionStackingLoadingPanelsTab", "Stacking/Loading Panels"),
+                new ObservableCollectionEx<ITreeViewTabProvider>
+                {
+                    new ConfigurationTreeTab("WallsStackSettingsTab",Localization.GetString("globalCaptionWalls", "Walls"),"")
+                    {
+                         TabOutterImageVisible = false,GroupBoxDisplayName = null,Data = SAS
+                    },
+                    new ConfigurationTreeTab("FloorsStackSettingsTab",Localization.GetString("globalCaptionFloors", "Floors"),"")
+                    {
+                        TabOutterImageVisible = false,GroupBoxDisplayName = null,Data = SAS
+                    },
+                    new ConfigurationTreeTab("RoofsStackSettingsTab",Localization.GetString("globalCaptionRoofs", "Roofs"),"")
+                    {
+                        TabOutterImageVisible = false,GroupBoxDisplayName = null,Data = SAS
+                    },
+                    new ConfigurationTreeTab("PartsStackSettingsTab",Localization.GetString("globalCaptionParts", "Parts"),"")
+                    {
+                         TabOutterImageVisible = false,GroupBoxDisplayName = null,Data = SAS
+                    },
+                    new ConfigurationTreeTab("StructuralFramingStackSettingsTab",Localization.GetString("globalCaptionStructuralFraming", "Structural Framing"),"")
+                    {
+                         TabOutterImageVisible = false,GroupBoxDisplayName = null,Data = SAS
+                    }
+                },"StackingLoadingPanelsTab")
+            {
+                ImageResourceName = @"pack://application:,,,/EvdaNex.PanelPacker;component\UI\PackageConfigUI\Resources\Tree\ElementIdTree.png"
+                
+            });
+
+            //# loading panels stacking
+            this.TreeNodes.Add(new TreeViewNodeProvider(Localization.GetString("globalCaptionStackingLoadingSettingsTab", "Stacking/Loading Settings"),
+                new ObservableCollectionEx<ITreeViewTabProvider>
+                {
+                    new ConfigurationTreeTab("StackingLoadingSettingsTab",Localization.GetString("globalCaptionStackingLoadingSettingsTab", "Stacking/Loading Settings"),"")
+                    {
+                        TabOutterImageVisible = false,GroupBoxDisplayName = null,Data = SAS
+                    }
+                },"StackingLoadingSettingsTab")
+            { ImageResourceName = @"pack://application:,,,/EvdaNex.PanelPacker;component\UI\PackageConfigUI\Resources\Tree\ElementIdTree.png" });
+
+
+
+            //# stack placement
+            this.TreeNodes.Add(new TreeViewNodeProvider(Localization.GetString("globalCaptionStackPlacementTab", "Stack Placement"),
+                new ObservableCollectionEx<ITreeViewTabProvider>
+                {
+                    new ConfigurationTreeTab("StackPlacementTab",Localization.GetString("globalCaptionStackPlacementTab", "Stack Placement"),"")
+                    {
+
+                        TabOutterImageVisible = false,
+                        GroupBoxDisplayName = null,
+                        Data = SAS
+                    }
+                },"StackPlacementTab")
+            { ImageResourceName = @"pack://application:,,,/EvdaNex.PanelPacker;component\UI\PackageConfigUI\Resources\Tree\MainSettings.png" });
+
+
+            // Called by hand once so tab images reflect the loaded config before the user changes
+            // anything.
+            SettingsChangeed(null, null);
+        }
+
+        /// <summary>
+        /// Tab types are found by reflection: any tab with a public RefreshTabImages method
+        /// receives SAS, and tabs without one are skipped. A failure on one tab does not stop the
+        /// rest.
+        /// </summary>
+        public void SettingsChangeed(object sender, PropertyChangedEventArgs e)
+        {
+            try
+            {
+                foreach (var treeNode in this.TreeNodes)
+                {
+                    foreach (var treeTab in treeNode.TabsProvider)
+                    {
+                        try
+                        {
+                            var info = treeTab.GetType().GetMethod("RefreshTabImages");
+                            if (info == null)
+                                continue;
+
+                            info.Invoke(treeTab, new object[] { this.SAS });
+                        }
+                        catch 
+                        {
+                            //ignore
+                        }
+                    }
+                }
+            }
+            catch 
+            {
+                //ignore
+            }
+        }
+
+        /// <summary>
+        /// Publishes the collected config; the repository subscribed to this event does the saving.
+        /// </summary>
+        public override void SaveConfig()
+        {            
+            this._eventAggregator.GetEvent<RepositorySaveEvent<PackagingConfig>>().Publish(CollectCurrentConfiguration());
+        }
+
+        public override void SaveAsConfig()
+        {
+            this._eventAggregator.GetEvent<RepositorySaveAsEvent<PackagingConfig>>().Publish(CollectCurrentConfiguration());
+        }
+
+        public override void RenameConfig()
+        {
+            this._eventAggregator.GetEvent<RepositoryRenameEvent<PackagingConfig>>().Publish(CollectCurrentConfiguration());
+        }
+
+        /// <summary>
+        /// Copies the UI state back into SAS.CurrentConfig and returns that same object, not a
+        /// copy.
+        /// </summary>
+        public PackagingConfig CollectCurrentConfiguration()
+        {
+            try
+            {
+                // Grouping is rebuilt from scratch, so keys that were deselected do not linger;
+                // when nothing is selected, the result has no grouping keys.
+                this._sas.CurrentConfig.GroupBy = new GroupingSettings();
+                        
+                // Keys are added in selection order, so the order of SelectedItems decides the
+                // grouping order.
+                if (!CollectionUtils.IsNullOrEmptyIList(_sas.GroupBySettingsVM?.SelectedItems))
+                {
+                    foreach (var item in this._sas.GroupBySettingsVM.SelectedItems)
+                        _sas.CurrentConfig.GroupBy.GroupingKeys.Add(item.Value);
+
+                }
+                // Each category stores exactly three filter slots, indexed 0 to 2, which match
+                // Filter1 to Filter3; the Filters list must already hold three entries.
+                this._sas.CurrentConfig.WallsFilterRules.Filters[0] = CommonControls.Filtering.Implementations.Persistance.PersitedFilterWithBooleanOperationManager<Autodesk.Revit.DB.Element, Autodesk.Revit.DB.Parameter>.Convert(this._sas.WallsFilteringVM.Filter1);
+                this._sas.CurrentConfig.WallsFilterRules.Filters[1] = CommonControls.Filtering.Implementations.Persistance.PersitedFilterWithBooleanOperationManager<Autodesk.Revit.DB.Element, Autodesk.Revit.DB.Parameter>.Convert(this._sas.WallsFilteringVM.Filter2);
+                this._sas.CurrentConfig.WallsFilterRules.Filters[2] = CommonControls.Filtering.Implementations.Persistance.PersitedFilterWithBooleanOperationManager<Autodesk.Revit.DB.Element, Autodesk.Revit.DB.Parameter>.Convert(this._sas.WallsFilteringVM.Filter3);
+
+
+                this._sas.CurrentConfig.FloorsFilterRules.Filters[0] = CommonControls.Filtering.Implementations.Persistance.PersitedFilterWithBooleanOperationManager<Autodesk.Revit.DB.Element, Autodesk.Revit.DB.Parameter>.Convert(this._sas.FloorsFilteringVM.Filter1);
+                this._sas.CurrentConfig.FloorsFilterRules.Filters[1] = CommonControls.Filtering.Implementations.Persistance.PersitedFilterWithBooleanOperationManager<Autodesk.Revit.DB.Element, Autodesk.Revit.DB.Parameter>.Convert(this._sas.FloorsFilteringVM.Filter2);
+                this._sas.CurrentConfig.FloorsFilterRules.Filters[2] = CommonControls.Filtering.Implementations.Persistance.PersitedFilterWithBooleanOperationManager<Autodesk.Revit.DB.Element, Autodesk.Revit.DB.Parameter>.Convert(this._sas.FloorsFilteringVM.Filter3);
+
+
+                this._sas.CurrentConfig.RoofsFilterRules.Filters[0] = CommonControls.Filtering.Implementations.Persistance.PersitedFilterWithBooleanOperationManager<Autodesk.Revit.DB.Element, Autodesk.Revit.DB.Parameter>.Convert(this._sas.RoofsFilteringVM.Filter1);
+                this._sas.CurrentConfig.RoofsFilterRules.Filters[1] = CommonControls.Filtering.Implementations.Persistance.PersitedFilterWithBooleanOperationManager<Autodesk.Revit.DB.Element, Autodesk.Revit.DB.Parameter>.Convert(this._sas.RoofsFilteringVM.Filter2);
+                this._sas.CurrentConfig.RoofsFilterRules.Filters[2] = CommonControls.Filtering.Implementations.Persistance.PersitedFilterWithBooleanOperationManager<Autodesk.Revit.DB.Element, Autodesk.Revit.DB.Parameter>.Convert(this._sas.RoofsFilteringVM.Filter3);
+
+
+                this._sas.CurrentConfig.PartsFilterRules.Filters[0] = CommonControls.Filtering.Implementations.Persistance.PersitedFilterWithBooleanOperationManager<Autodesk.Revit.DB.Element, Autodesk.Revit.DB.Parameter>.Convert(this._sas.PartsFilteringVM.Filter1);
+                this._sas.CurrentConfig.PartsFilterRules.Filters[1] = CommonControls.Filtering.Implementations.Persistance.PersitedFilterWithBooleanOperationManager<Autodesk.Revit.DB.Element, Autodesk.Revit.DB.Parameter>.Convert(this._sas.PartsFilteringVM.Filter2);
+                this._sas.CurrentConfig.PartsFilterRules.Filters[2] = CommonControls.Filtering.Implementations.Persistance.PersitedFilterWithBooleanOperationManager<Autodesk.Revit.DB.Element, Autodesk.Revit.DB.Parameter>.Convert(this._sas.PartsFilteringVM.Filter3);
+
+
+                this._sas.CurrentConfig.StructuralFramingFilterRules.Filters[0] = CommonControls.Filtering.Implementations.Persistance.PersitedFilterWithBooleanOperationManager<Autodesk.Revit.DB.Element, Autodesk.Revit.DB.Parameter>.Convert(this._sas.StructuralFramingFilteringVM.Filter1);
+                this._sas.CurrentConfig.StructuralFramingFilterRules.Filters[1] = CommonControls.Filtering.Implementations.Persistance.PersitedFilterWithBooleanOperationManager<Autodesk.Revit.DB.Element, Autodesk.Revit.DB.Parameter>.Convert(this._sas.StructuralFramingFilteringVM.Filter2);
+                this._sas.CurrentConfig.StructuralFramingFilterRules.Filters[2] = CommonControls.Filtering.Implementations.Persistance.PersitedFilterWithBooleanOperationManager<Autodesk.Revit.DB.Element, Autodesk.Revit.DB.Parameter>.Convert(this._sas.StructuralFramingFilteringVM.Filter3);
+
+            }
+            catch
+            {
+
+            }
+            return this._sas.CurrentConfig;
+
+        }
+
+    }
+}

@@ -1,0 +1,18 @@
+using System.Collections.Generic;
+
+namespace EvdaNex.Wpf.Styles
+{
+    internal class AvailableThemeResources
+    {
+        public IThemeResources CommonResources { get; set; }
+        public Dictionary<ThemeType, IThemeResources> ThemesResources { get; set; } = [];
+
+        public AvailableThemeResources()
+        {
+            CommonResources = new CommonTheme();
+            // Add throws on a repeated theme type, so each type maps to exactly one set.
+            ThemesResources.Add(ThemeType.Light, new LightTheme());
+            ThemesResources.Add(ThemeType.Dark, new DarkTheme());
+        }
+    }
+}
