@@ -1,0 +1,8 @@
+namespace EvdaNex.Revit.ExcelReader.Utils
+{
+    /// <summary>A read-only argument value.</summary>
+    public interface IArgument<out T>
+    {
+        T Value { get; }
+    }
+}

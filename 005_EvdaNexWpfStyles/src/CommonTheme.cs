@@ -1,0 +1,6 @@
+namespace EvdaNex.Wpf.Styles
+{
+    public class CommonTheme : IThemeResources
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace EvdaNex.Wpf.Styles
+{
+    /// <summary>
+    /// A set of theme resources, kept by AvailableThemeResources per ThemeType.
+    /// </summary>
+    public interface IThemeResources
+    {
+    }
+}

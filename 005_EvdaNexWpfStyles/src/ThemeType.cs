@@ -1,0 +1,8 @@
+namespace EvdaNex.Wpf.Styles
+{
+    public enum ThemeType
+    {
+        Light,
+        Dark
+    }
+}

@@ -1,0 +1,6 @@
+namespace EvdaNex.Common.ValueProviders.Interfaces;
+
+public interface IProvider<T>
+{
+    T Provide();
+}

@@ -1,0 +1,6 @@
+namespace EvdaNex.Common.ValueProviders.Interfaces;
+
+public interface IValueProvider<TIn, TOut>
+{
+    TOut Provide(TIn item);
+}

@@ -1,0 +1,6 @@
+namespace EvdaNex.Repository.Data.Factory.Interfaces;
+
+public interface IFactory<T>
+{
+    T Construct();
+}

@@ -1,0 +1,10 @@
+// Stand-in for EvdaNex.Microsoft.Xaml.Behaviors.EventTrigger: a trigger named after an event of its object (it has no actions here).
+namespace EvdaNex.Microsoft.Xaml.Behaviors
+{
+    public class EventTrigger : TriggerBase
+    {
+        public EventTrigger() { }
+        public EventTrigger(string eventName) => EventName = eventName;
+        public string EventName { get; set; } = "Loaded";
+    }
+}

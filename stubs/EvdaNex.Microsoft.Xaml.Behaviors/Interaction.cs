@@ -1,0 +1,23 @@
+// Stand-in for EvdaNex.Microsoft.Xaml.Behaviors.Interaction: the attached Interaction.Triggers collection used in XAML.
+using System.Windows;
+
+namespace EvdaNex.Microsoft.Xaml.Behaviors
+{
+    public static class Interaction
+    {
+        private static readonly DependencyProperty TriggersProperty =
+            DependencyProperty.RegisterAttached("ShadowTriggers", typeof(TriggerCollection), typeof(Interaction), new PropertyMetadata(null));
+
+        /// <summary>The triggers of the object, created (and bound to it) on first use.</summary>
+        public static TriggerCollection GetTriggers(DependencyObject obj)
+        {
+            var triggers = (TriggerCollection)obj.GetValue(TriggersProperty);
+            if (triggers == null)
+            {
+                triggers = new TriggerCollection(obj);
+                obj.SetValue(TriggersProperty, triggers);
+            }
+            return triggers;
+        }
+    }
+}

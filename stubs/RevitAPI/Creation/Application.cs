@@ -1,0 +1,13 @@
+// Stand-in for the Revit API (Autodesk.Revit.Creation.Application): Application.Create, factory of sets and bindings.
+using Autodesk.Revit.DB;
+
+namespace Autodesk.Revit.Creation
+{
+    public class Application
+    {
+        internal Application() { }
+        public CategorySet NewCategorySet() => new CategorySet();
+        public InstanceBinding NewInstanceBinding(CategorySet categorySet) => new InstanceBinding(categorySet);
+        public TypeBinding NewTypeBinding(CategorySet categorySet) => new TypeBinding(categorySet);
+    }
+}

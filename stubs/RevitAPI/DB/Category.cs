@@ -1,0 +1,17 @@
+// Stand-in for the Revit API (Autodesk.Revit.DB.Category): a category whose Id value is its BuiltInCategory number.
+namespace Autodesk.Revit.DB
+{
+    public class Category
+    {
+        internal Category(BuiltInCategory builtIn, string name)
+        {
+            BuiltInCategory = builtIn;
+            Id = new ElementId(builtIn);
+            Name = name;
+        }
+
+        public ElementId Id { get; }
+        public string Name { get; }
+        public BuiltInCategory BuiltInCategory { get; }
+    }
+}

@@ -1,0 +1,9 @@
+// Stand-in for the Revit API (Autodesk.Revit.DB.InstanceBinding): binds a parameter to the instances of categories.
+namespace Autodesk.Revit.DB
+{
+    public class InstanceBinding : ElementBinding
+    {
+        public InstanceBinding() : base(null) { }
+        public InstanceBinding(CategorySet categories) : base(categories) { }
+    }
+}

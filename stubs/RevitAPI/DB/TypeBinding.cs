@@ -1,0 +1,9 @@
+// Stand-in for the Revit API (Autodesk.Revit.DB.TypeBinding): binds a parameter to the types of categories.
+namespace Autodesk.Revit.DB
+{
+    public class TypeBinding : ElementBinding
+    {
+        public TypeBinding() : base(null) { }
+        public TypeBinding(CategorySet categories) : base(categories) { }
+    }
+}

@@ -1,0 +1,24 @@
+// Stand-in for the Revit API (Autodesk.Revit.UI.RibbonItem): an item on the ribbon, with its contextual help.
+namespace Autodesk.Revit.UI
+{
+    public abstract class RibbonItem
+    {
+        private ContextualHelp _help;
+
+        internal RibbonItem(RibbonItemData data)
+        {
+            Name = data.Name;
+            ToolTip = data.ToolTip;
+            LongDescription = data.LongDescription;
+        }
+
+        public string Name { get; }
+        public string ItemText { get; set; }
+        public string ToolTip { get; set; }
+        public string LongDescription { get; set; }
+        public bool Enabled { get; set; } = true;
+        public bool Visible { get; set; } = true;
+        public void SetContextualHelp(ContextualHelp contextualHelp) => _help = contextualHelp;
+        public ContextualHelp GetContextualHelp() => _help;
+    }
+}
