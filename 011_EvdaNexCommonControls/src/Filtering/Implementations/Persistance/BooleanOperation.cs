@@ -1,0 +1,7 @@
+namespace EvdaNex.CommonControls.Filtering.Implementations.Persistance;
+
+public enum BooleanOperation
+{
+    And,
+    Or
+}
