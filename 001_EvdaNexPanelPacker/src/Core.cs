@@ -41,13 +41,13 @@ namespace EvdaNex.PanelPacker
             // Native AppDomain
             ConfigAppDomain.InitAppDomain(
                 Localization.Language,
-                Resources.ApplicationData_ProductH24,
-                Resources.ApplicationData_SubProductH24,
+                Properties.Resources.ApplicationData_ProductH24,
+                Properties.Resources.ApplicationData_SubProductH24,
                 cEHelp.HelpUrl,
-                Resources.DisplayName);
+                Properties.Resources.DisplayName);
 
             // Set the name of the current component, to be used as MessageBoxes and ErrorHandling etc
-            ConfigAppDomain.SetComponentName(Resources.DisplayName);
+            ConfigAppDomain.SetComponentName(Properties.Resources.DisplayName);
 
             // Set Library Path
             ConfigAppDomain.SetComponentLibaryPath((CurrentComponent.InstalledComponent?.LibraryLocation).GetInstalledLibraryLocation());

@@ -21,6 +21,9 @@ namespace EvdaNex.PanelPacker.Applications
 
             Ac.Mui.Utils.Culture.ResetCurrentCultureToOriginal();
 
+            if (!CheckCurrentPackageAndSoftware.Check())
+                return Result.Failed;
+
             // Set before Create so menu code can tell a startup load from other callers.
             CreateMenu.InitializedFromRevitStartUp = true;
             CreateMenu.Create(application);

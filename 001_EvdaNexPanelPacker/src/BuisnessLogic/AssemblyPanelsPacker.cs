@@ -33,7 +33,7 @@ using Autodesk.Revit.DB;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
-using static EvdaNex.Revit.Extentions.InsertElements.ByCategory.RulesConfiguration;
+using EvdaNex.Revit.Extentions.InsertElements.ByCategory.RulesConfiguration;
 
 namespace EvdaNex.PanelPacker.BuisnessLogic;
 
@@ -56,7 +56,7 @@ public class AssemblyPanelsPacker
         // happens inside, so cancelling the configuration dialog, finding no panels or missing a
         // phase still closes both.
         _docH.StartTransactionGroup(Ac.Mui.Localization.GetString(GetMlCodeForMessage(_hostType, "commandstart")));
-        _docH.StartTransaction(Ac.Mui.Localization.GetString(GetMlCodeForMessage(_hostType, "commandstart")));
+        _docH.StartTransaction(mssg: Ac.Mui.Localization.GetString(GetMlCodeForMessage(_hostType, "commandstart")), failureProcessor: new Services.FailureHandlers.PackingFailureHandler(), docAssociatedTransaction: null);
         // Shared parameters are created before anything reads element values, so the dimension and
         // sort parameters can be resolved on the elements.
         _sharedParameterCreator.CreateParameters();
@@ -109,7 +109,7 @@ public class AssemblyPanelsPacker
                     {
                         // When the phase comes from the current view, the only fallback would be
                         // the same view, so the user is told and nothing is placed.
-                        if(config.PackagingPlacement.PhaseSettings.PhaseType == PhaseType.FromCurrentView)
+                        if(config.PackagingPlacement.PhaseSettings.PhaseType == Dto.PlacementPhaseType.Current)
                         {
                             MessageBox.Show(string.Format(Ac.Mui.Localization.GetString("messageCouldNotExtractPhaseFromCurrentView", "Can not extract current phase for active view - {0}"),
                                         _docH.Doc.ActiveView?.Name), Ac.Mui.Localization.GetString(GetMlCodeForMessage(_hostType, "commandstart")));

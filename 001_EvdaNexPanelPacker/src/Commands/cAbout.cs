@@ -20,11 +20,12 @@ namespace EvdaNex.PanelPacker.Commands
         }
 
         /// <summary>
-        /// Unlike the other commands, this does not run Core and leaves UiApp unset; both Start
-        /// methods only return Succeeded.
+        /// Unlike the other commands, this does not run Core and leaves UiApp unset; it shows the
+        /// product's name and version.
         /// </summary>
         public Result Start(UIApplication UiApp)
         {
+            TaskDialog.Show(Properties.Resources.DisplayName, $"{Properties.Resources.DisplayName} {Properties.Resources.VersionBuild}");
             return Result.Succeeded;
         }
 

@@ -65,6 +65,7 @@ namespace EvdaNex.PanelPacker.Menu
             packButton.Items.Add(new Separator());
             packButton.Items.Add(new Command(typeof(cEHelp).FullName!, Localization.GetString("cEHelp"), assemblyPath, typeof(cEHelp).FullName!, Properties.Resources.icon_16x16_help));
             packButton.Items.Add(new Command(typeof(cAbout).FullName!, Localization.GetString("cAbout"), assemblyPath, typeof(cAbout).FullName!, Properties.Resources.icon_16x16_about));
+            packButton.Items.Add(new Command(typeof(cUpdate).FullName!, Localization.GetString("cUpdate"), assemblyPath, typeof(cUpdate).FullName!, Properties.Resources.RecommendedUpdate));
 
             // The ribbon controls only exist after this call; CreatedButton is used below, so
             // contextual help must come after it.

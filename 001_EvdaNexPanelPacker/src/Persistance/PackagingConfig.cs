@@ -197,7 +197,7 @@ namespace EvdaNex.PanelPacker.Persistance
 
         /// <summary>
         /// Plain and group-hosted variants share one settings object. Any function other than
-        /// Internal uses the external wall settings. An unknown host type gets a fresh
+        /// Interior uses the external wall settings. An unknown host type gets a fresh
         /// StackSettings that is not stored, so changes to it are lost.
         /// </summary>
         public StackSettings GetStackSettingsForHost(HostType hostType, StackFunction function)
@@ -208,7 +208,7 @@ namespace EvdaNex.PanelPacker.Persistance
                 {
                     WallsStackConfig = new WallsStackSettings();
                 }
-                if (function != StackFunction.Internal)
+                if (function != StackFunction.Interior)
                 {
                     return WallsStackConfig.ExternalWallsSetting;
                 }

@@ -26,7 +26,7 @@ namespace EvdaNex.PanelPacker.Persistance
             set => _phaseSettings= value; }
 
         /// <summary>
-        /// Default uses the document's current phase. Any other type looks up the phase by UId
+        /// Current uses the document's current phase. Any other type looks up the phase by UId
         /// first and then by Name. It returns null if nothing matches or if the lookup throws.
         /// </summary>
         public Phase GetPhase(Document doc)
@@ -36,7 +36,7 @@ namespace EvdaNex.PanelPacker.Persistance
             { 
                 switch (PhaseSettings.PhaseType)
                 {
-                    case PlacementPhaseType.Default:
+                    case PlacementPhaseType.Current:
                         {
                             retVal = PhaseUtils.GetCurrentPhase(doc);
                         }

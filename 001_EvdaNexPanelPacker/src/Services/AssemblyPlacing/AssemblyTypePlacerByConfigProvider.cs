@@ -1,5 +1,4 @@
 using EvdaNex.ElementExtentions;
-using EvdaNex.PanelPacker.Models.NotImplemented;
 using EvdaNex.PanelPacker.Persistance;
 using EvdaNex.PanelPacker.Services.AssemblyPlacing;
 using EvdaNex.PanelPacker.Services.Providers.InsertionPointProvider;

@@ -69,11 +69,9 @@ namespace EvdaNex.PanelPacker.Services.Factories
                         case HostType.AssemblyNettoEnvelopeSuboptimalNoOpenings:
                             filtersRules = _config.PartsFilterRules;
                             break;
-                        // These types have no saved rules, so filtersRules stays null when the
-                        // filter is built.
+                        // These types have no saved rules, so filtersRules stays null; Part shares
+                        // its value with AssemblyBruttoEnvelopeNoOpeningsWithPart (parts rules above).
                         case HostType.AssemblyNettoEnvelopeNoOpenings:
-                            break;
-                        case HostType.Part:
                             break;
                         case HostType.FamilyType:
                             break;

@@ -21,7 +21,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using Autodesk.Revit.DB.Structure;
-using static EvdaNex.Revit.Extentions.InsertElements.ByCategory.RulesConfiguration;
+using EvdaNex.Revit.Extentions.InsertElements.ByCategory.RulesConfiguration;
 using EvdaNex.Revit.FramingExtensions4D;
 using System.Windows.Forms;
 using EvdaNex.Utilities.Threading;
@@ -173,7 +173,7 @@ public class CollectedPanelCheckerForNotEmptyDimesnsions : IValueProvider<List<I
                             {
                                 errorMessageBoolean = string.Format(
                                     Localization.GetString("messagePanelParameterValueForGroupDoesNotContainSplitCharacter"),
-                                    key.SplitByCharacter, key.KeyName, val);
+                                    key.KeyName, key.SplitByCharacter, val);
                                 break;
                             }
                         }

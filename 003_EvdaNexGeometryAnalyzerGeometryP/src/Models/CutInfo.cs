@@ -1,0 +1,9 @@
+namespace EvdaNex.GeometryAnalyzer.Models
+{
+    /// <summary>
+    /// A cut found on a parsed element.
+    /// </summary>
+    public class CutInfo
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace EvdaNex.GeometryAnalyzer.Settings
+{
+    /// <summary>
+    /// Holds no code: makes the namespace that CutsPrecollectorEmpty imports exist.
+    /// </summary>
+    internal static class NamespaceDoc
+    {
+    }
+}

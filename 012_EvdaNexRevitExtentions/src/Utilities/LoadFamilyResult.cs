@@ -1,0 +1,10 @@
+namespace EvdaNex.Revit.Extentions.Utilities
+{
+    public enum LoadFamilyResult
+    {
+        Loaded,
+        AlreadyLoaded,
+        FileNotFound,
+        Failed
+    }
+}
