@@ -74,7 +74,7 @@ public class JobsTests
     {
         var bin = TestHost.NewFolder();
         var record = Path.Combine(bin, "url.txt");
-        File.WriteAllText(Path.Combine(bin, "xdg-open"), $"#!/bin/sh\nprintf '%s' \"$1\" > '{record}'\n");
+        File.WriteAllText(Path.Combine(bin, "xdg-open"), $"#!/bin/sh\nprintf '%s' \"$1\" > '{record}.part' && mv '{record}.part' '{record}'\n");
         Process.Start("chmod", "+x " + Path.Combine(bin, "xdg-open"))!.WaitForExit();
         var path = Environment.GetEnvironmentVariable("PATH");
         Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
