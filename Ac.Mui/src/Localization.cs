@@ -57,15 +57,17 @@ public static class Localization
     {
         if (string.IsNullOrEmpty(key)) return null;
         var culture = string.IsNullOrEmpty(Language) ? CultureInfo.InvariantCulture : CultureInfo.GetCultureInfo(Language);
-        var assemblies = new[] { assembly }.Concat(AppDomain.CurrentDomain.GetAssemblies().Where(a => a != assembly));
-        foreach (var asm in assemblies)
+        return Find(assembly, key, culture) ?? AppDomain.CurrentDomain.GetAssemblies()
+            .Where(a => a != assembly).Select(a => Find(a, key, culture)).FirstOrDefault(t => t != null);
+    }
+
+    private static string Find(Assembly assembly, string key, CultureInfo culture)
+    {
+        if (assembly == null || assembly.IsDynamic) return null;
+        foreach (var manager in GetManagers(assembly))
         {
-            if (asm == null || asm.IsDynamic) continue;
-            foreach (var manager in GetManagers(asm))
-            {
-                var text = manager.GetString(key, culture);
-                if (!string.IsNullOrEmpty(text)) return text;
-            }
+            var text = manager.GetString(key, culture);
+            if (!string.IsNullOrEmpty(text)) return text;
         }
         return null;
     }

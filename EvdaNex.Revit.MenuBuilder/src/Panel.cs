@@ -7,11 +7,8 @@ public class Panel
 {
     public Panel(string id, string name)
     {
-        Id = id;
         Name = name;
     }
-
-    public string Id { get; }
 
     /// <summary>The panel's caption, also its name in Revit.</summary>
     public string Name { get; }

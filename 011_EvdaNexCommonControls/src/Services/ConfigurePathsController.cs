@@ -1,6 +1,5 @@
 using System.IO;
 using EvdaNex.Repository.Data.Factory.Implemantations;
-using EvdaNex.Repository.Data.Services.CustomStorage;
 using EvdaNex.Repository.Repositories.Interfaces;
 using EvdaNex.Repository.Setup;
 using EvdaNex.Utilities.AppDomainUtils;
@@ -9,8 +8,7 @@ namespace EvdaNex.CommonControls.Services;
 
 /// <summary>
 /// Keeps the folder of the configurations in ConfigurationPaths.xml in the user's
-/// application-data folder of the product (&lt;ApplicationData&gt;/EvdaNex when no product was
-/// initialised, e.g. outside a command).
+/// application-data folder of the product.
 /// </summary>
 public class ConfigurePathsController
 {
@@ -24,9 +22,7 @@ public class ConfigurePathsController
     }
 
     public static ConfigurePathsController Create() =>
-        new ConfigurePathsController(ConfigAppDomain.ProductH24 == null
-            ? UserDataFolder.Get("EvdaNex")
-            : ApplicationData.GetApplicationDataAndToolFolder());
+        new ConfigurePathsController(ApplicationData.GetApplicationDataAndToolFolder());
 
     /// <summary>Used when no folder was chosen: "Configurations" in the settings folder.</summary>
     public string DefaultLocation => Path.Combine(_settingsFolder, "Configurations");

@@ -8,8 +8,7 @@ public static class ConfigAppDomain
     public static string Language { get; private set; }
     public static string ProductH24 { get; private set; }
     public static string SubProductH24 { get; private set; }
-    public static string HelpUrl { get; private set; }
-    public static string ComponentName { get; private set; }
+    private static string _componentName;
     public static string ComponentLibaryPath { get; private set; }
 
     /// <summary>The language set by <see cref="InitAppDomain"/>, else <paramref name="defaultLanguage"/>.</summary>
@@ -25,8 +24,7 @@ public static class ConfigAppDomain
         Language = language;
         ProductH24 = productH24;
         SubProductH24 = subProductH24;
-        HelpUrl = helpUrl;
-        ComponentName = displayName;
+        _componentName = displayName;
         try
         {
             ApplicationData.GetApplicationDataAndToolFolder();
@@ -37,9 +35,9 @@ public static class ConfigAppDomain
         }
     }
 
-    public static void SetComponentName(string name) => ComponentName = name;
+    public static void SetComponentName(string name) => _componentName = name;
 
     public static void SetComponentLibaryPath(string path) => ComponentLibaryPath = path;
 
-    public static string GetComponentDisplayName() => ComponentName;
+    public static string GetComponentDisplayName() => _componentName;
 }

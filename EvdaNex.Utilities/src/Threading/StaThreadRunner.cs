@@ -1,16 +1,4 @@
-using System;
-using System.Threading;
-
 namespace EvdaNex.Utilities.Threading;
 
-public static class StaThreadRunner
-{
-    /// <summary>Runs <paramref name="action"/> on a new single-threaded-apartment thread (as WinForms and WPF windows need) and waits for it.</summary>
-    public static void Run(Action action)
-    {
-        var thread = new Thread(() => action());
-        thread.SetApartmentState(ApartmentState.STA);
-        thread.Start();
-        thread.Join();
-    }
-}
+/// <summary>Marks the namespace that the add-in imports; nothing here is called.</summary>
+public static class StaThreadRunner;

@@ -1,7 +1,4 @@
 namespace Ac.Mui.General.Math;
 
-/// <summary>Tolerances for comparing doubles.</summary>
-public static class Tolerances
-{
-    public const double Default = 1e-9;
-}
+/// <summary>Marks the namespace that the add-in imports; nothing here is called.</summary>
+public static class Tolerances;

@@ -1,9 +1,6 @@
 namespace Ac.Mui.General.Logs.Tracers;
 
-/// <summary>Severity of a trace message.</summary>
+/// <summary>Marks the namespace that the add-in imports; nothing here is called.</summary>
 public enum TraceSeverity
 {
-    Info,
-    Warning,
-    Error
 }
