@@ -1,7 +1,7 @@
 using System.ComponentModel;
 using System.IO;
 using System.Windows;
-using System.Xml.Serialization;
+using EvdaNex.Repository.Data.Factory.Implemantations;
 using EvdaNex.Utilities.AppDomainUtils;
 
 namespace EvdaNex.Common.UI
@@ -52,8 +52,7 @@ namespace EvdaNex.Common.UI
         {
             try
             {
-                using (var stream = File.OpenRead(PathOf(fileName)))
-                    return (ConfigurableWindowSettings)new XmlSerializer(typeof(ConfigurableWindowSettings)).Deserialize(stream);
+                return new XmlFullReaderFactory<ConfigurableWindowSettings>().Read(PathOf(fileName));
             }
             catch
             {
@@ -73,8 +72,7 @@ namespace EvdaNex.Common.UI
                 Height = bounds.Height,
                 Maximized = window.WindowState == WindowState.Maximized
             };
-            using (var stream = File.Create(PathOf(fileName)))
-                new XmlSerializer(typeof(ConfigurableWindowSettings)).Serialize(stream, settings);
+            new XmlFullReaderFactory<ConfigurableWindowSettings>().Write(PathOf(fileName), settings);
         }
 
         private static string PathOf(string fileName) => Path.Combine(ApplicationData.GetApplicationDataAndToolFolder(), fileName);

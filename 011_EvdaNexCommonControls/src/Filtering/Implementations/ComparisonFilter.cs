@@ -2,6 +2,7 @@ using System;
 using System.Globalization;
 using EvdaNex.Common.Filtering.Interfaces;
 using EvdaNex.CommonControls.Filtering.Implementations.Persistance;
+using EvdaNex.Utilities;
 
 namespace EvdaNex.CommonControls.Filtering.Implementations;
 
@@ -15,6 +16,7 @@ public class ComparisonFilter<TElement, TParam> : IFilter<TElement>
     private readonly IFilterBy<TElement, TParam, object> _filterBy;
     private readonly FilterComparison _comparison;
     private readonly string _criterion;
+    private readonly double? _number;
 
     /// <param name="filterBy">Gives the value; null means no element has one.</param>
     public ComparisonFilter(IFilterBy<TElement, TParam, object> filterBy, FilterComparison comparison, string criterion)
@@ -22,6 +24,7 @@ public class ComparisonFilter<TElement, TParam> : IFilter<TElement>
         _filterBy = filterBy;
         _comparison = comparison;
         _criterion = criterion ?? "";
+        _number = double.TryParse(_criterion, NumberStyles.Float, CultureInfo.InvariantCulture, out var number) ? number : null;
     }
 
     public bool Belongs(TElement item)
@@ -42,8 +45,7 @@ public class ComparisonFilter<TElement, TParam> : IFilter<TElement>
     }
 
     private int Order(string text) =>
-        double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out var a)
-        && double.TryParse(_criterion, NumberStyles.Float, CultureInfo.InvariantCulture, out var b)
-            ? (Math.Abs(a - b) < 1e-9 ? 0 : a.CompareTo(b))
+        _number is double b && double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out var a)
+            ? (DoubleUtilities.IsDoublesEqual(a, b) ? 0 : a.CompareTo(b))
             : string.Compare(text, _criterion, StringComparison.OrdinalIgnoreCase);
 }

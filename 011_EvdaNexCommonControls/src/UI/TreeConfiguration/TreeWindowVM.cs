@@ -10,11 +10,7 @@ namespace EvdaNex.CommonControls.UI.TreeConfiguration
     {
         protected TreeWindowVM(object config)
         {
-            Config = config;
         }
-
-        /// <summary>The configuration this view model edits.</summary>
-        protected object Config { get; }
 
         public ObservableCollection<TreeViewNodeProvider> TreeNodes { get; } = new ObservableCollection<TreeViewNodeProvider>();
 

@@ -8,17 +8,16 @@ namespace EvdaNex.Repository.Data.Repositories;
 /// </summary>
 public class XmlFileRepository<T> : IRepository<T>
 {
+    private readonly string _filePath;
     private readonly IXmlFileReader<T> _reader;
 
     public XmlFileRepository(string filePath, IXmlFileReader<T> reader)
     {
-        FilePath = filePath;
+        _filePath = filePath;
         _reader = reader;
     }
 
-    public string FilePath { get; }
+    public T Load() => _reader.Read(_filePath);
 
-    public T Load() => _reader.Read(FilePath);
-
-    public void Save(T item) => _reader.Write(FilePath, item);
+    public void Save(T item) => _reader.Write(_filePath, item);
 }

@@ -5,8 +5,6 @@ namespace EvdaNex.Repository.Repositories.Interfaces;
 /// </summary>
 public interface IRepository<T>
 {
-    string FilePath { get; }
-
     /// <summary>The stored T, or null (default) when the file is missing or holds something else.</summary>
     T Load();
 

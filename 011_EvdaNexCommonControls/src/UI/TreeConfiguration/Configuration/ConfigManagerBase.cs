@@ -10,11 +10,9 @@ namespace EvdaNex.CommonControls.UI.TreeConfiguration.Configuration
     {
         public ConfigManagerBase(Document doc, TreeConfigMainWindow window)
         {
-            Doc = doc;
             Window = window;
         }
 
-        protected Document Doc { get; }
         public TreeConfigMainWindow Window { get; }
         /// <summary>The folder holding the configuration files.</summary>
         public string PathToConfigs { get; set; }

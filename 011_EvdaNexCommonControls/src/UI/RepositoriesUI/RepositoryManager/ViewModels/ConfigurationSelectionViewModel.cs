@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using EvdaNex.CommonControls.UI.RepositoriesUI.RepositoryManager.Events;
 using EvdaNex.CommonControls.UI.RepositoriesUI.RepositoryManager.Services;
 using EvdaNex.Common.ValueProviders.Interfaces;
 using EvdaNex.Repository;
@@ -19,7 +18,6 @@ namespace EvdaNex.CommonControls.UI.RepositoriesUI.RepositoryManager.ViewModels;
 public class ConfigurationSelectionViewModel<T> : ViewModelBase, IConfigurationSelectionViewModel<DeserializedObjectFromFile<T>>
     where T : class, IConfiguration
 {
-    private readonly IEventAggregator _eventAggregator;
     private readonly CurrentRepositoryProvider<T> _currentProvider;
     private DeserializedObjectFromFile<T> _selectedConfiguration;
 
@@ -27,21 +25,16 @@ public class ConfigurationSelectionViewModel<T> : ViewModelBase, IConfigurationS
     /// Loads the list at once (the provider may first copy library configurations into the
     /// folder); when no configuration is current yet, the first default one is saved and made current.
     /// </summary>
-    /// <param name="eventAggregator">Optional: told of the chosen configuration through <see cref="RepositoryChangedEvent{T}"/>.</param>
     public ConfigurationSelectionViewModel(WorkMode mode, IEventAggregator eventAggregator, string path,
         CurrentRepositoryProvider<T> currentProvider, IProviderAsync<List<DeserializedObjectFromFile<T>>> configsProvider,
         IValueProvider<List<DeserializedObjectFromFile<T>>, List<DeserializedObjectFromFile<T>>> checker,
         IFactory<List<T>> defaultsFactory, IDirectoryRepository<T> repository, IFactory<IRepository<T>, string> fileRepositoryFactory)
     {
-        Mode = mode;
-        _eventAggregator = eventAggregator;
         _currentProvider = currentProvider;
         var configs = checker.Provide(configsProvider.ProvideAsync().Result);
         _selectedConfiguration = currentProvider.GetCurrent(configs, defaultsFactory);
         AvailableConfigurations = configs;
     }
-
-    public WorkMode Mode { get; }
 
     public IEnumerable<DeserializedObjectFromFile<T>> AvailableConfigurations { get; }
 
@@ -56,6 +49,5 @@ public class ConfigurationSelectionViewModel<T> : ViewModelBase, IConfigurationS
         if (SelectedConfiguration == null)
             return;
         _currentProvider.SetCurrent(SelectedConfiguration);
-        _eventAggregator?.GetEvent<RepositoryChangedEvent<T>>().Publish(SelectedConfiguration.Item);
     }
 }

@@ -7,8 +7,6 @@ namespace EvdaNex.CommonControls.UI.RepositoriesUI.RepositoryManager.ViewModels;
 /// </summary>
 public interface IConfigurationSelectionViewModel<TItem>
 {
-    WorkMode Mode { get; }
-
     IEnumerable<TItem> AvailableConfigurations { get; }
 
     /// <summary>Starts as the current configuration.</summary>
