@@ -20,7 +20,7 @@ namespace EvdaNex.BimCore.Filtering
         private readonly IFilter<Element> _preFilter;
 
         public AvailableFiltersByParamInfoFromCategoriesProvider(DocumentContainer docH,
-            CategoryNotTypeElementsFilterProvider categoryFilterProvider, IMultiCompositionFilter<Element> preFilter)
+            CategoryNotTypeElementsFilterProvider categoryFilterProvider, IFilter<Element> preFilter)
         {
             _docH = docH;
             _categoryFilterProvider = categoryFilterProvider;

@@ -8,11 +8,6 @@ namespace EvdaNex.BimCore.Models.Parameters
     public interface IParamInfo
     {
         /// <summary>
-        /// The parameter name, e.g. "Assembly Length".
-        /// </summary>
-        string Name { get; }
-
-        /// <summary>
         /// The name with its kind, e.g. "Assembly Length : Instance Shared" or "Mark : Instance".
         /// </summary>
         string DisplayName { get; }

@@ -10,11 +10,9 @@ namespace EvdaNex.Revit.FramingExtensions4D.Classes.CNC.ExportReport
         public CncExportLogItem(Element element, Element relatedElement)
         {
             Element = element;
-            RelatedElement = relatedElement;
         }
 
         public Element Element { get; }
-        public Element RelatedElement { get; }
         public string Message { get; set; }
     }
 }

@@ -4,7 +4,6 @@ using Autodesk.Revit.DB.Structure;
 using EvdaNex.BimCore.Filtering;
 using EvdaNex.BimCore.Filtering.ElementFilters;
 using EvdaNex.BimCore.Services.ElementFilterProviders;
-using EvdaNex.Common.Filtering.Implementations;
 using EvdaNex.Common.Filtering.Interfaces;
 using EvdaNex.ElementExtentions;
 
@@ -19,11 +18,8 @@ namespace EvdaNex.Revit.FramingExtensions4D.Classes.Utils.ElementFiltering
         public static List<IFilterBy<Element, Parameter, object>> CollectFrameElementAvailableFilters(DocumentContainer docH,
             bool includeDistinctFilter)
         {
-            var nonEmptyBeams = new CompositeElementAndFilter<Element>();
-            nonEmptyBeams.Filters.Add(new IsNonEmptyBeam(StructuralMaterialType.Undefined));
-            var preFilter = new MultiCompositeElementFilter();
-            preFilter.Filters.Add(nonEmptyBeams);
-            return new AvailableFiltersByParamInfoFromCategoriesProvider(docH, new CategoryNotTypeElementsFilterProvider(false), preFilter)
+            return new AvailableFiltersByParamInfoFromCategoriesProvider(docH, new CategoryNotTypeElementsFilterProvider(false),
+                    new IsNonEmptyBeam(StructuralMaterialType.Undefined))
                 .Provide(new List<BuiltInCategory> { BuiltInCategory.OST_StructuralFraming, BuiltInCategory.OST_Columns });
         }
     }
