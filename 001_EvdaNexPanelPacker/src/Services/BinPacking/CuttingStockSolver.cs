@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using EvdaNex.Utilities;
 
 namespace EvdaNex.PanelPacker.Services.BinPacking
 {
@@ -12,7 +13,6 @@ namespace EvdaNex.PanelPacker.Services.BinPacking
     /// </summary>
     public class CuttingStockSolver
     {
-        private const double Tolerance = 1e-9;
         private readonly List<Stock> _stocks;
         private readonly List<Item> _items;
         private readonly double _demand;
@@ -56,7 +56,7 @@ namespace EvdaNex.PanelPacker.Services.BinPacking
                 {
                     if (bins.Count >= limit)
                         continue;
-                    var stock = _stocks.FirstOrDefault(s => item.Size <= s.Size + Tolerance) ?? longest;
+                    var stock = _stocks.FirstOrDefault(s => !DoubleUtilities.IsMoreAndNotEqual(item.Size, s.Size)) ?? longest;
                     bin = new Bin(stock.Size, stock.Size);
                     bins.Add(bin);
                     if (!result.TryGetValue(stock, out var stockBins))
@@ -81,7 +81,7 @@ namespace EvdaNex.PanelPacker.Services.BinPacking
 
         private double SpacingBefore(Bin bin) => bin.ItemsAssigned.Count > 0 ? SpacingBetweenItemsInRow : 0d;
 
-        private bool Fits(Bin bin, Item item) => bin.Employ + SpacingBefore(bin) + item.Size <= bin.Stock + Tolerance;
+        private bool Fits(Bin bin, Item item) => !DoubleUtilities.IsMoreAndNotEqual(bin.Employ + SpacingBefore(bin) + item.Size, bin.Stock);
 
         private void AddItem(Bin bin, Item item)
         {

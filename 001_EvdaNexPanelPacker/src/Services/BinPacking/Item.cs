@@ -17,8 +17,8 @@ namespace EvdaNex.PanelPacker.Services.BinPacking
         /// <summary>
         /// Lower values are placed first when the solver keeps the priority order.
         /// </summary>
-        public int Priority { get; set; }
-        public IPanelAssembly Panel { get; set; }
-        public double Size { get; set; }
+        public int Priority { get; }
+        public IPanelAssembly Panel { get; }
+        public double Size { get; }
     }
 }

@@ -10,6 +10,6 @@ namespace EvdaNex.PanelPacker.Services.BinPacking
             Size = size;
         }
 
-        public double Size { get; set; }
+        public double Size { get; }
     }
 }

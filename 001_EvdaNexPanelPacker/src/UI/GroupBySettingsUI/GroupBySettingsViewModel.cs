@@ -12,7 +12,6 @@ namespace EvdaNex.PanelPacker.UI.GroupBySettingsUI
     /// </summary>
     public class GroupBySettingsViewModel : ViewModelBase
     {
-        public List<DisplayModel<GroupingKey>> AvailableItems { get; }
         public ObservableCollection<DisplayModel<GroupingKey>> SelectedItems { get; } = new ObservableCollection<DisplayModel<GroupingKey>>();
 
         /// <summary>
@@ -21,7 +20,6 @@ namespace EvdaNex.PanelPacker.UI.GroupBySettingsUI
         /// </summary>
         public GroupBySettingsViewModel(List<DisplayModel<GroupingKey>> availableItems, GroupingSettings groupBy)
         {
-            AvailableItems = availableItems;
             foreach (var key in groupBy?.GroupingKeys ?? new List<GroupingKey>())
             {
                 SelectedItems.Add(new DisplayModel<GroupingKey>
