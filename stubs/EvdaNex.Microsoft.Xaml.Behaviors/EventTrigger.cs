@@ -3,8 +3,6 @@ namespace EvdaNex.Microsoft.Xaml.Behaviors
 {
     public class EventTrigger : TriggerBase
     {
-        public EventTrigger() { }
-        public EventTrigger(string eventName) => EventName = eventName;
         public string EventName { get; set; } = "Loaded";
     }
 }

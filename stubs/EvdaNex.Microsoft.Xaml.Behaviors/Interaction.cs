@@ -8,13 +8,13 @@ namespace EvdaNex.Microsoft.Xaml.Behaviors
         private static readonly DependencyProperty TriggersProperty =
             DependencyProperty.RegisterAttached("ShadowTriggers", typeof(TriggerCollection), typeof(Interaction), new PropertyMetadata(null));
 
-        /// <summary>The triggers of the object, created (and bound to it) on first use.</summary>
+        /// <summary>The triggers of the object, created on first use.</summary>
         public static TriggerCollection GetTriggers(DependencyObject obj)
         {
             var triggers = (TriggerCollection)obj.GetValue(TriggersProperty);
             if (triggers == null)
             {
-                triggers = new TriggerCollection(obj);
+                triggers = new TriggerCollection();
                 obj.SetValue(TriggersProperty, triggers);
             }
             return triggers;

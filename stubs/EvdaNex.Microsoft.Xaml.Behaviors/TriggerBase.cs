@@ -1,12 +1,9 @@
-// Stand-in for EvdaNex.Microsoft.Xaml.Behaviors.TriggerBase: a trigger attached to an object.
+// Stand-in for EvdaNex.Microsoft.Xaml.Behaviors.TriggerBase: a trigger of an object (nothing attaches or runs it here).
 using System.Windows;
 
 namespace EvdaNex.Microsoft.Xaml.Behaviors
 {
     public abstract class TriggerBase : DependencyObject
     {
-        public DependencyObject AssociatedObject { get; private set; }
-
-        public void Attach(DependencyObject dependencyObject) => AssociatedObject = dependencyObject;
     }
 }

@@ -5,7 +5,7 @@ namespace Prism.Events
 {
     public class PubSubEvent : EventBase
     {
-        public SubscriptionToken Subscribe(Action action) => InternalSubscribe(action, _ => action());
+        public void Subscribe(Action action) => InternalSubscribe(action, _ => action());
         public virtual void Publish() => InternalPublish(null);
     }
 }

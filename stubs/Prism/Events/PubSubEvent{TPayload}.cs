@@ -5,7 +5,7 @@ namespace Prism.Events
 {
     public class PubSubEvent<TPayload> : EventBase
     {
-        public SubscriptionToken Subscribe(Action<TPayload> action) => InternalSubscribe(action, p => action((TPayload)p));
+        public void Subscribe(Action<TPayload> action) => InternalSubscribe(action, p => action((TPayload)p));
         public virtual void Publish(TPayload payload) => InternalPublish(payload);
     }
 }

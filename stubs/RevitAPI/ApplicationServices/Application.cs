@@ -6,11 +6,10 @@ namespace Autodesk.Revit.ApplicationServices
 {
     public class Application
     {
-        /// <summary>Stand-in set-up: a session (Document makes one when none is given).</summary>
-        public Application() { }
+        /// <summary>Each Document makes its own.</summary>
+        internal Application() { }
 
         public string SharedParametersFilename { get; set; } = "";
-        public Creation.Application Create { get; } = new Creation.Application();
 
         /// <summary>The file SharedParametersFilename names, read; null when it is unset or missing.</summary>
         public DefinitionFile OpenSharedParameterFile() =>

@@ -6,7 +6,6 @@ namespace Autodesk.Revit.Attributes
     [AttributeUsage(AttributeTargets.Class)]
     public sealed class RegenerationAttribute : Attribute
     {
-        public RegenerationAttribute(RegenerationOption option) => Option = option;
-        public RegenerationOption Option { get; }
+        public RegenerationAttribute(RegenerationOption option) { }
     }
 }

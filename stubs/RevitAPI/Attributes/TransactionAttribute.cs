@@ -6,7 +6,6 @@ namespace Autodesk.Revit.Attributes
     [AttributeUsage(AttributeTargets.Class)]
     public sealed class TransactionAttribute : Attribute
     {
-        public TransactionAttribute(TransactionMode mode) => Mode = mode;
-        public TransactionMode Mode { get; }
+        public TransactionAttribute(TransactionMode mode) { }
     }
 }

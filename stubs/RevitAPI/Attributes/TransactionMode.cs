@@ -1,5 +1,5 @@
 // Stand-in for the Revit API (Autodesk.Revit.Attributes.TransactionMode).
 namespace Autodesk.Revit.Attributes
 {
-    public enum TransactionMode { Manual = 1, ReadOnly = 2 }
+    public enum TransactionMode { Manual = 1 }
 }

@@ -20,11 +20,7 @@ namespace Autodesk.Revit.DB
             set => Document.GetElement(TypeId).Name = value;
         }
 
-        public override string Name
-        {
-            get => AssemblyTypeName;
-            set => AssemblyTypeName = value;
-        }
+        public override string Name => AssemblyTypeName;
 
         public ICollection<ElementId> GetMemberIds() => _members.ToList();
 
@@ -32,18 +28,18 @@ namespace Autodesk.Revit.DB
         public static AssemblyInstance Create(Document document, ICollection<ElementId> assemblyMemberIds, ElementId namingCategoryId)
         {
             document.AssertModifiable();
-            return Make(document, assemblyMemberIds, namingCategoryId, null, false);
+            return Make(document, assemblyMemberIds, namingCategoryId, false);
         }
 
-        internal static AssemblyInstance Make(Document doc, ICollection<ElementId> ids, ElementId naming, string name, bool setUp)
+        internal static AssemblyInstance Make(Document doc, ICollection<ElementId> ids, ElementId naming, bool setUp)
         {
             var members = ids.Select(doc.GetElement).ToList();
             if (members.Count == 0 || members.Any(m => m == null || m.AssemblyInstanceId != ElementId.InvalidElementId))
                 throw new ArgumentException("The members must be elements of the document that are not in an assembly yet.");
             var names = new HashSet<string>(doc.Elements.OfType<AssemblyType>().Select(t => t.Name));
             var n = names.Count + 1;
-            while (name == null) name = names.Contains("Assembly " + n) ? null : "Assembly " + n++;
-            var type = new AssemblyType { Name = name };
+            while (names.Contains("Assembly " + n)) n++;
+            var type = new AssemblyType { Name = "Assembly " + n };
             var assembly = new AssemblyInstance { _members = members.Select(m => m.Id).ToList(), NamingCategoryId = naming };
             if (setUp) doc.Insert(type, null); else doc.AddCreated(type, null);
             assembly.TypeId = type.Id;

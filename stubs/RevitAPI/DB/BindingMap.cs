@@ -16,10 +16,6 @@ namespace Autodesk.Revit.DB
 
         public bool Contains(Definition key) => _items.Any(i => i.Key.Name == key.Name);
 
-        public Binding get_Item(Definition key) => _items.FirstOrDefault(i => i.Key.Name == key.Name).Value;
-
-        public bool Insert(Definition key, Binding item) => Insert(key, item, GroupTypeId.Data);
-
         /// <summary>Needs an open transaction. False when the definition is already bound.</summary>
         public bool Insert(Definition key, Binding item, ForgeTypeId parameterGroup)
         {
@@ -47,8 +43,6 @@ namespace Autodesk.Revit.DB
             return Insert(key, item, parameterGroup);
         }
 
-        public bool ReInsert(Definition key, Binding item) => ReInsert(key, item, GroupTypeId.Data);
-
         internal void ApplyAll(Element e)
         {
             foreach (var entry in _items) Apply(e, entry, null);
@@ -59,7 +53,7 @@ namespace Autodesk.Revit.DB
             if (e.Category == null || !entry.Value.Categories.Contains(e.Category) || (e is ElementType) != (entry.Value is TypeBinding)) return;
             var guid = (entry.Key as ExternalDefinition)?.GUID;
             if (e.GetOrderedParameters().Any(p => guid.HasValue ? p.IsShared && p.GUID == guid : p.Definition.Name == entry.Key.Name)) return;
-            var parameter = new Parameter(e, entry.Key, guid, false);
+            var parameter = new Parameter(e, entry.Key, guid);
             e.AttachParameter(parameter);
             added?.Add(parameter);
         }

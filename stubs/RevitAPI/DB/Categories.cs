@@ -1,8 +1,6 @@
 // Stand-in for the Revit API (Autodesk.Revit.DB.Categories): the categories of a document, one per BuiltInCategory.
 using System;
 using System.Collections.Generic;
-using System.Runtime.CompilerServices;
-using System.Text.RegularExpressions;
 
 namespace Autodesk.Revit.DB
 {
@@ -12,16 +10,15 @@ namespace Autodesk.Revit.DB
 
         internal Categories() { }
 
-        /// <summary>The category of that number; its Name is the enum name without "OST_", split into words.</summary>
-        [IndexerName("ByBuiltInCategory")]
-        public Category this[BuiltInCategory categoryId] => get_Item(categoryId);
-
-        public Category get_Item(BuiltInCategory categoryId)
+        /// <summary>The category of that number (null for one BuiltInCategory does not list).</summary>
+        public Category this[BuiltInCategory categoryId]
         {
-            if (categoryId == BuiltInCategory.INVALID || !Enum.IsDefined(typeof(BuiltInCategory), categoryId)) return null;
-            if (!_items.TryGetValue(categoryId, out var c))
-                _items[categoryId] = c = new Category(categoryId, Regex.Replace(categoryId.ToString().Substring(4), "(?<=[a-z])(?=[A-Z])", " "));
-            return c;
+            get
+            {
+                if (!Enum.IsDefined(typeof(BuiltInCategory), categoryId)) return null;
+                if (!_items.TryGetValue(categoryId, out var c)) _items[categoryId] = c = new Category(categoryId);
+                return c;
+            }
         }
     }
 }

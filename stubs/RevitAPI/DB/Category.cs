@@ -3,15 +3,8 @@ namespace Autodesk.Revit.DB
 {
     public class Category
     {
-        internal Category(BuiltInCategory builtIn, string name)
-        {
-            BuiltInCategory = builtIn;
-            Id = new ElementId(builtIn);
-            Name = name;
-        }
+        internal Category(BuiltInCategory builtIn) => Id = new ElementId(builtIn);
 
         public ElementId Id { get; }
-        public string Name { get; }
-        public BuiltInCategory BuiltInCategory { get; }
     }
 }

@@ -4,6 +4,5 @@ namespace Autodesk.Revit.DB
     public abstract class Curve : GeometryObject
     {
         public abstract XYZ GetEndPoint(int index);
-        public abstract double Length { get; }
     }
 }

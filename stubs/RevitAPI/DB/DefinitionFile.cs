@@ -8,14 +8,13 @@ namespace Autodesk.Revit.DB
 {
     public class DefinitionFile
     {
-        private DefinitionFile(string filename) { Filename = filename; Groups = new DefinitionGroups(); }
+        private DefinitionFile() { }
 
-        public string Filename { get; }
-        public DefinitionGroups Groups { get; }
+        public DefinitionGroups Groups { get; } = new DefinitionGroups();
 
         internal static DefinitionFile Read(string path)
         {
-            var file = new DefinitionFile(path);
+            var file = new DefinitionFile();
             var headers = new Dictionary<string, string[]>();
             var groupsById = new Dictionary<string, DefinitionGroup>();
             foreach (var line in File.ReadAllLines(path))
@@ -37,8 +36,7 @@ namespace Autodesk.Revit.DB
                 }
                 else if (cells[0] == "PARAM" && groupsById.TryGetValue(Cell("GROUP"), out var group))
                 {
-                    group.Definitions.Items.Add(new ExternalDefinition(Cell("NAME"), Spec(Cell("DATATYPE")), Guid.Parse(Cell("GUID")),
-                        group, Cell("VISIBLE") != "0", Cell("DESCRIPTION")));
+                    group.Definitions.Items.Add(new ExternalDefinition(Cell("NAME"), Spec(Cell("DATATYPE")), Guid.Parse(Cell("GUID"))));
                 }
             }
             return file;

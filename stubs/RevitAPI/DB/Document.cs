@@ -14,18 +14,16 @@ namespace Autodesk.Revit.DB
         private readonly Dictionary<ElementId, Element> _byId = new Dictionary<ElementId, Element>();
         private readonly Dictionary<string, Element> _byUniqueId = new Dictionary<string, Element>();
         private long _nextId = 100000;
-        private Units _units;
         internal readonly List<Element> Elements = new List<Element>();
         internal readonly List<TransactionGroup> OpenGroups = new List<TransactionGroup>();
-        internal readonly List<FailureMessage> Failures = new List<FailureMessage>();
         internal Transaction OpenTransaction;
         internal List<Action> UndoLog;
 
-        /// <summary>Stand-in set-up: a new empty project document (its own Application unless one is given).</summary>
-        public Document(string title = "Project1", ApplicationServices.Application application = null)
+        /// <summary>Stand-in set-up: a new empty project document, with its own Application.</summary>
+        public Document(string title = "Project1")
         {
             Title = title;
-            Application = application ?? new ApplicationServices.Application();
+            Application = new ApplicationServices.Application();
             Settings = new Settings();
             ParameterBindings = new BindingMap(this);
             Create = new Creation.Document(this);
@@ -36,8 +34,6 @@ namespace Autodesk.Revit.DB
         public Settings Settings { get; }
         public BindingMap ParameterBindings { get; }
         public Creation.Document Create { get; }
-        public bool IsModifiable => OpenTransaction != null;
-        public bool IsLinked { get; internal set; }
         public PhaseArray Phases => new PhaseArray(Elements.OfType<Phase>());
 
         /// <summary>Stand-in set-up: settable; "" (unsaved) by default.</summary>
@@ -46,8 +42,8 @@ namespace Autodesk.Revit.DB
         /// <summary>Stand-in set-up: settable; null by default.</summary>
         public View ActiveView { get; set; }
 
-        /// <summary>Stand-in set-up: settable; METRIC by default. GetUnits follows it unless SetUnits was called.</summary>
-        public DisplayUnit DisplayUnitSystem { get; set; } = DisplayUnit.METRIC;
+        /// <summary>Always METRIC here, as GetUnits is.</summary>
+        public DisplayUnit DisplayUnitSystem => DisplayUnit.METRIC;
 
         public Element GetElement(ElementId id) => id != null && _byId.TryGetValue(id, out var e) ? e : null;
 
@@ -55,14 +51,7 @@ namespace Autodesk.Revit.DB
 
         public Element GetElement(Reference reference) => GetElement(reference?.ElementId);
 
-        public Units GetUnits() => _units ?? new Units(DisplayUnitSystem == DisplayUnit.METRIC ? UnitSystem.Metric : UnitSystem.Imperial);
-
-        public void SetUnits(Units units)
-        {
-            var old = _units;
-            Change(() => _units = old);
-            _units = units;
-        }
+        public Units GetUnits() => new Units();
 
         public void Regenerate() => AssertModifiable();
 
@@ -81,29 +70,17 @@ namespace Autodesk.Revit.DB
             return true;
         }
 
-        /// <summary>Needs an open transaction. The failure reaches the failures preprocessor at Commit.</summary>
-        public FailureMessageKey PostFailure(FailureMessage failure)
-        {
-            Change(() => Failures.Remove(failure));
-            Failures.Add(failure);
-            return new FailureMessageKey();
-        }
-
         /// <summary>
         /// Stand-in set-up (no transaction): puts a new element into the document and returns it. Without a
         /// category it gets its class's one (Wall: Walls, AssemblyInstance: Assemblies, FamilySymbol/FamilyInstance:
-        /// the family's...). type: the element type GetTypeId returns (a FamilyInstance's Symbol).
-        /// Parameters bound through ParameterBindings are added to it.
+        /// the family's...). Parameters bound through ParameterBindings are added to it.
         /// </summary>
-        public T Add<T>(T element, BuiltInCategory? category = null, ElementType type = null) where T : Element
-        {
-            if (type != null) element.TypeId = type.Id;
-            return Insert(element, category.HasValue ? Settings.Categories[category.Value] : null);
-        }
+        public T Add<T>(T element, BuiltInCategory? category = null) where T : Element =>
+            Insert(element, category.HasValue ? Settings.Categories[category.Value] : null);
 
         /// <summary>Stand-in set-up (no transaction): an assembly of these members, as AssemblyInstance.Create makes.</summary>
-        public AssemblyInstance AddAssembly(ICollection<ElementId> memberIds, string assemblyTypeName = null) =>
-            AssemblyInstance.Make(this, memberIds, new ElementId(BuiltInCategory.OST_Assemblies), assemblyTypeName, true);
+        public AssemblyInstance AddAssembly(ICollection<ElementId> memberIds) =>
+            AssemblyInstance.Make(this, memberIds, new ElementId(BuiltInCategory.OST_Assemblies), true);
 
         internal T AddCreated<T>(T element, Category category) where T : Element
         {

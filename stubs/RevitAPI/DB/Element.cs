@@ -27,9 +27,6 @@ namespace Autodesk.Revit.DB
         }
 
         /// <summary>Stand-in set-up: settable without a transaction.</summary>
-        public ElementId LevelId { get; set; } = ElementId.InvalidElementId;
-
-        /// <summary>Stand-in set-up: settable without a transaction.</summary>
         public Location Location { get; set; }
 
         public ElementId CreatedPhaseId
@@ -40,7 +37,8 @@ namespace Autodesk.Revit.DB
 
         public ElementId GetTypeId() => TypeId;
 
-        public bool IsHidden(View view) => view != null && view.HiddenIds.Contains(Id);
+        /// <summary>False: nothing hides elements here.</summary>
+        public bool IsHidden(View view) => false;
 
         /// <summary>The box set by <see cref="SetBoundingBox"/> (the same for every view), or null.</summary>
         public virtual BoundingBoxXYZ get_BoundingBox(View view) => _box;
@@ -62,23 +60,21 @@ namespace Autodesk.Revit.DB
             _parameters.FirstOrDefault(p => (p.Definition as InternalDefinition)?.BuiltInParameter == parameterId);
 
         /// <summary>
-        /// Stand-in set-up (no transaction): adds a parameter of the given spec (SpecTypeId; null: taken from
-        /// the value) or, when one of that name exists, sets its value. value: double (internal units), int,
-        /// bool (stored as 0/1), string or ElementId; null leaves it without a value. A guid makes it shared.
+        /// Stand-in set-up (no transaction): adds a parameter of the given spec (SpecTypeId; null only with an
+        /// ElementId value) or, when one of that name exists, sets its value. value: double (internal units),
+        /// int, string or ElementId; null leaves it without a value. A guid makes it shared.
         /// </summary>
-        public Parameter AddParameter(string name, ForgeTypeId spec, object value = null, Guid? guid = null, bool readOnly = false,
+        public Parameter AddParameter(string name, ForgeTypeId spec, object value = null, Guid? guid = null,
             BuiltInParameter builtIn = BuiltInParameter.INVALID)
         {
             var p = LookupParameter(name);
             if (p == null)
             {
-                spec = spec ?? (value is double ? SpecTypeId.Number : value is int ? SpecTypeId.Int.Integer
-                    : value is bool ? SpecTypeId.Boolean.YesNo : value is string ? SpecTypeId.String.Text : null);
-                p = new Parameter(this, new InternalDefinition(name, spec, builtIn), guid, readOnly,
+                p = new Parameter(this, new InternalDefinition(name, spec, builtIn), guid,
                     value is ElementId ? StorageType.ElementId : (StorageType?)null);
                 _parameters.Add(p);
             }
-            if (value != null) p.Value = value is bool b ? (b ? 1 : 0) : value;
+            if (value != null) p.Value = value;
             return p;
         }
 

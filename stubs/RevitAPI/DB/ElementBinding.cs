@@ -3,7 +3,7 @@ namespace Autodesk.Revit.DB
 {
     public abstract class ElementBinding : Binding
     {
-        protected ElementBinding(CategorySet categories) => Categories = categories ?? new CategorySet();
+        protected ElementBinding(CategorySet categories) => Categories = categories;
         public CategorySet Categories { get; set; }
     }
 }

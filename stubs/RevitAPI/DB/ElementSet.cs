@@ -1,22 +1,7 @@
-// Stand-in for the Revit API (Autodesk.Revit.DB.ElementSet): a set of elements (the IExternalCommand argument).
-using System.Collections;
-using System.Collections.Generic;
-
+// Stand-in for the Revit API (Autodesk.Revit.DB.ElementSet): the IExternalCommand argument; type only (callers only create it).
 namespace Autodesk.Revit.DB
 {
-    public class ElementSet : IEnumerable<Element>
+    public class ElementSet
     {
-        private readonly List<Element> _items = new List<Element>();
-        public int Size => _items.Count;
-        public bool IsEmpty => _items.Count == 0;
-        public bool Contains(Element element) => _items.Contains(element);
-        public bool Insert(Element element)
-        {
-            if (Contains(element)) return false;
-            _items.Add(element);
-            return true;
-        }
-        public IEnumerator<Element> GetEnumerator() => _items.GetEnumerator();
-        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 }

@@ -5,18 +5,8 @@ namespace Autodesk.Revit.DB
 {
     public class ExternalDefinition : Definition
     {
-        internal ExternalDefinition(string name, ForgeTypeId spec, Guid guid, DefinitionGroup group, bool visible, string description)
-            : base(name, spec)
-        {
-            GUID = guid;
-            OwnerGroup = group;
-            Visible = visible;
-            Description = description;
-        }
+        internal ExternalDefinition(string name, ForgeTypeId spec, Guid guid) : base(name, spec) => GUID = guid;
 
         public Guid GUID { get; }
-        public DefinitionGroup OwnerGroup { get; }
-        public bool Visible { get; }
-        public string Description { get; }
     }
 }

@@ -1,15 +1,9 @@
-// Stand-in for the Revit API (Autodesk.Revit.DB.FailureHandlingOptions): holds the failures preprocessor of a transaction.
+// Stand-in for the Revit API (Autodesk.Revit.DB.FailureHandlingOptions): the failure options of a transaction; the preprocessor set is never called (nothing posts failures here).
 namespace Autodesk.Revit.DB
 {
     public class FailureHandlingOptions
     {
-        internal IFailuresPreprocessor Preprocessor;
         internal FailureHandlingOptions() { }
-        public IFailuresPreprocessor GetFailuresPreprocessor() => Preprocessor;
-        public FailureHandlingOptions SetFailuresPreprocessor(IFailuresPreprocessor preprocessor)
-        {
-            Preprocessor = preprocessor;
-            return this;
-        }
+        public FailureHandlingOptions SetFailuresPreprocessor(IFailuresPreprocessor preprocessor) => this;
     }
 }

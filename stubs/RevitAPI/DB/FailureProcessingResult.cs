@@ -1,5 +1,5 @@
 // Stand-in for the Revit API (Autodesk.Revit.DB.FailureProcessingResult).
 namespace Autodesk.Revit.DB
 {
-    public enum FailureProcessingResult { Continue = 0, ProceedWithRollBack = 1, ProceedWithCommit = 2, WaitForUserInput = 3 }
+    public enum FailureProcessingResult { Continue = 0, ProceedWithRollBack = 1 }
 }

@@ -5,19 +5,13 @@ namespace Autodesk.Revit.DB
 {
     public class FamilyInstance : Instance
     {
-        /// <summary>Stand-in set-up: an instance to Document.Add with its symbol as the type.</summary>
+        /// <summary>Stand-in set-up: an instance to Document.Add with a category (only NewFamilyInstance gives it a symbol).</summary>
         public FamilyInstance() => AddParameter("Mark", SpecTypeId.String.Text, builtIn: BuiltInParameter.ALL_MODEL_MARK);
 
         public FamilySymbol Symbol => Document?.GetElement(TypeId) as FamilySymbol;
 
         /// <summary>Stand-in set-up: settable.</summary>
-        public StructuralType StructuralType { get; set; }
-
-        /// <summary>Stand-in set-up: settable.</summary>
         public StructuralMaterialType StructuralMaterialType { get; set; }
-
-        public override Transform GetTotalTransform() =>
-            Location is LocationPoint p ? Transform.CreateTranslation(p.Point) : Transform.Identity;
 
         internal override Category DefaultCategory(Document doc) => (doc.GetElement(TypeId) as FamilySymbol)?.Category;
     }

@@ -5,7 +5,6 @@ namespace Autodesk.Revit.DB
     {
         public ForgeTypeId(string typeId) => TypeId = typeId ?? "";
         public string TypeId { get; }
-        public bool Empty() => TypeId.Length == 0;
         public override bool Equals(object obj) => obj is ForgeTypeId f && f.TypeId == TypeId;
         public override int GetHashCode() => TypeId.GetHashCode();
         public override string ToString() => TypeId;

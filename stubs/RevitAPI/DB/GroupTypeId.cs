@@ -4,6 +4,5 @@ namespace Autodesk.Revit.DB
     public static class GroupTypeId
     {
         public static ForgeTypeId IdentityData { get; } = new ForgeTypeId("autodesk.parameter.group:identityData-1.0.0");
-        public static ForgeTypeId Data { get; } = new ForgeTypeId("autodesk.parameter.group:data-1.0.0");
     }
 }

@@ -3,6 +3,5 @@ namespace Autodesk.Revit.DB
 {
     public abstract class Instance : Element
     {
-        public virtual Transform GetTotalTransform() => Transform.Identity;
     }
 }

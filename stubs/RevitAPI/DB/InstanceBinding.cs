@@ -3,7 +3,6 @@ namespace Autodesk.Revit.DB
 {
     public class InstanceBinding : ElementBinding
     {
-        public InstanceBinding() : base(null) { }
         public InstanceBinding(CategorySet categories) : base(categories) { }
     }
 }

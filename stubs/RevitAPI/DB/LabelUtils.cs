@@ -3,7 +3,7 @@ namespace Autodesk.Revit.DB
 {
     public static class LabelUtils
     {
-        /// <summary>The symbol text: "mm", "m", "ft", "in", "kg", "lb" ("" for an empty id).</summary>
+        /// <summary>The symbol text: "mm" or "kg".</summary>
         public static string GetLabelForSymbol(ForgeTypeId symbolTypeId)
         {
             var id = symbolTypeId.TypeId;

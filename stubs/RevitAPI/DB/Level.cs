@@ -3,14 +3,8 @@ namespace Autodesk.Revit.DB
 {
     public class Level : Element
     {
-        private double _elevation;
-
-        /// <summary>In feet. Needs an open transaction once the level is in a document.</summary>
-        public double Elevation
-        {
-            get => _elevation;
-            set { var old = _elevation; Document?.Change(() => _elevation = old); _elevation = value; }
-        }
+        /// <summary>In feet. Stand-in set-up: settable without a transaction.</summary>
+        public double Elevation { get; set; }
 
         internal override Category DefaultCategory(Document doc) => doc.Settings.Categories[BuiltInCategory.OST_Levels];
     }

@@ -16,9 +16,7 @@ namespace Autodesk.Revit.DB
             return new Line(endpoint1, endpoint2);
         }
 
-        public XYZ Origin => _start;
         public XYZ Direction => (_end - _start).Normalize();
-        public override double Length => _start.DistanceTo(_end);
         public override XYZ GetEndPoint(int index) => index == 0 ? _start : index == 1 ? _end : throw new ArgumentOutOfRangeException(nameof(index));
     }
 }

@@ -8,12 +8,11 @@ namespace Autodesk.Revit.DB
     {
         private readonly Guid? _guid;
 
-        internal Parameter(Element element, Definition definition, Guid? guid, bool readOnly, StorageType? storage = null)
+        internal Parameter(Element element, Definition definition, Guid? guid, StorageType? storage = null)
         {
             Element = element;
             Definition = definition;
             _guid = guid;
-            IsReadOnly = readOnly;
             StorageType = storage ?? StorageOf(definition.GetDataType());
         }
 
@@ -22,7 +21,7 @@ namespace Autodesk.Revit.DB
         public Element Element { get; }
         public Definition Definition { get; }
         public StorageType StorageType { get; }
-        public bool IsReadOnly { get; }
+        public bool IsReadOnly => false;
         public bool IsShared => _guid.HasValue;
         public bool HasValue => Value != null;
 
@@ -62,7 +61,6 @@ namespace Autodesk.Revit.DB
 
         private bool SetValue(StorageType type, object value)
         {
-            if (IsReadOnly) throw new InvalidOperationException("The parameter is read-only.");
             if (type != StorageType) return false;
             var old = Value;
             Element.Document?.Change(() => Value = old);

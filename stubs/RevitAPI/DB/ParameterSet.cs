@@ -8,8 +8,6 @@ namespace Autodesk.Revit.DB
     {
         private readonly List<Parameter> _items;
         internal ParameterSet(IEnumerable<Parameter> items) => _items = new List<Parameter>(items);
-        public int Size => _items.Count;
-        public bool IsEmpty => _items.Count == 0;
         public IEnumerator<Parameter> GetEnumerator() => _items.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }

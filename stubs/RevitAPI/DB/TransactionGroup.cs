@@ -4,25 +4,15 @@ using System.Collections.Generic;
 
 namespace Autodesk.Revit.DB
 {
-    public class TransactionGroup : IDisposable
+    public class TransactionGroup
     {
         private readonly Document _doc;
-        private readonly string _name;
         private TransactionStatus _status = TransactionStatus.Uninitialized;
         internal readonly List<Action> UndoLog = new List<Action>();
 
-        public TransactionGroup(Document document, string name)
-        {
-            _doc = document;
-            _name = name;
-        }
+        public TransactionGroup(Document document, string name) => _doc = document;
 
-        public TransactionGroup(Document document) : this(document, null) { }
-
-        public string GetName() => _name;
         public TransactionStatus GetStatus() => _status;
-        public bool HasStarted() => _status != TransactionStatus.Uninitialized;
-        public bool HasEnded() => _status == TransactionStatus.Committed || _status == TransactionStatus.RolledBack;
 
         public TransactionStatus Start()
         {
@@ -32,9 +22,7 @@ namespace Autodesk.Revit.DB
             return _status = TransactionStatus.Started;
         }
 
-        public TransactionStatus Commit() => End(false);
-
-        /// <summary>As Commit (the stand-in keeps no undo history to merge).</summary>
+        /// <summary>Commits the group (the stand-in keeps no undo history to merge).</summary>
         public TransactionStatus Assimilate() => End(false);
 
         public TransactionStatus RollBack() => End(true);
@@ -51,11 +39,6 @@ namespace Autodesk.Revit.DB
             }
             if (_doc.OpenGroups.Count > 0) _doc.OpenGroups[_doc.OpenGroups.Count - 1].UndoLog.AddRange(UndoLog);
             return _status = TransactionStatus.Committed;
-        }
-
-        public void Dispose()
-        {
-            if (_status == TransactionStatus.Started && _doc.OpenTransaction == null) RollBack();
         }
     }
 }

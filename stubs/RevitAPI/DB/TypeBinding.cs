@@ -3,7 +3,6 @@ namespace Autodesk.Revit.DB
 {
     public class TypeBinding : ElementBinding
     {
-        public TypeBinding() : base(null) { }
         public TypeBinding(CategorySet categories) : base(categories) { }
     }
 }

@@ -6,13 +6,11 @@ namespace Autodesk.Revit.DB
 {
     public class XYZ
     {
-        public XYZ() { }
         public XYZ(double x, double y, double z) { X = x; Y = y; Z = z; }
 
         public double X { get; }
         public double Y { get; }
         public double Z { get; }
-        public double this[int idx] => idx == 0 ? X : idx == 1 ? Y : Z;
 
         public static XYZ Zero => new XYZ(0, 0, 0);
         public static XYZ BasisX => new XYZ(1, 0, 0);
@@ -21,25 +19,19 @@ namespace Autodesk.Revit.DB
 
         public static XYZ operator +(XYZ a, XYZ b) => a.Add(b);
         public static XYZ operator -(XYZ a, XYZ b) => a.Subtract(b);
-        public static XYZ operator -(XYZ a) => a.Negate();
         public static XYZ operator *(XYZ a, double d) => a.Multiply(d);
-        public static XYZ operator *(double d, XYZ a) => a.Multiply(d);
-        public static XYZ operator /(XYZ a, double d) => a.Divide(d);
 
         public XYZ Add(XYZ p) => new XYZ(X + p.X, Y + p.Y, Z + p.Z);
         public XYZ Subtract(XYZ p) => new XYZ(X - p.X, Y - p.Y, Z - p.Z);
         public XYZ Multiply(double d) => new XYZ(X * d, Y * d, Z * d);
         public XYZ Divide(double d) => new XYZ(X / d, Y / d, Z / d);
-        public XYZ Negate() => new XYZ(-X, -Y, -Z);
         public double DotProduct(XYZ p) => X * p.X + Y * p.Y + Z * p.Z;
         public XYZ CrossProduct(XYZ p) => new XYZ(Y * p.Z - Z * p.Y, Z * p.X - X * p.Z, X * p.Y - Y * p.X);
         public double GetLength() => Math.Sqrt(DotProduct(this));
         public XYZ Normalize() { var l = GetLength(); return l < 1e-9 ? Zero : Divide(l); }
         public double DistanceTo(XYZ p) => Subtract(p).GetLength();
-        public bool IsZeroLength() => GetLength() < 1e-9;
         public bool IsAlmostEqualTo(XYZ p) => IsAlmostEqualTo(p, 1e-9);
         public bool IsAlmostEqualTo(XYZ p, double tolerance) => DistanceTo(p) <= tolerance;
-        public double AngleTo(XYZ p) => Math.Acos(Math.Max(-1, Math.Min(1, Normalize().DotProduct(p.Normalize()))));
 
         public override string ToString() =>
             string.Format(CultureInfo.InvariantCulture, "({0:0.000000000}, {1:0.000000000}, {2:0.000000000})", X, Y, Z);

@@ -3,13 +3,8 @@ namespace Autodesk.Revit.UI
 {
     public class ContextualHelp
     {
-        public ContextualHelp(ContextualHelpType helpType, string helpPath)
-        {
-            HelpType = helpType;
-            HelpPath = helpPath;
-        }
+        public ContextualHelp(ContextualHelpType helpType, string helpPath) => HelpPath = helpPath;
 
-        public ContextualHelpType HelpType { get; }
         public string HelpPath { get; set; }
     }
 }

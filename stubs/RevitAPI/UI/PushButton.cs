@@ -7,11 +7,9 @@ namespace Autodesk.Revit.UI
         {
             AssemblyName = data.AssemblyName;
             ClassName = data.ClassName;
-            AvailabilityClassName = data.AvailabilityClassName;
         }
 
         public string AssemblyName { get; set; }
         public string ClassName { get; set; }
-        public string AvailabilityClassName { get; set; }
     }
 }

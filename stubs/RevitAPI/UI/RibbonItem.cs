@@ -5,19 +5,10 @@ namespace Autodesk.Revit.UI
     {
         private ContextualHelp _help;
 
-        internal RibbonItem(RibbonItemData data)
-        {
-            Name = data.Name;
-            ToolTip = data.ToolTip;
-            LongDescription = data.LongDescription;
-        }
+        internal RibbonItem(RibbonItemData data) => Name = data.Name;
 
         public string Name { get; }
         public string ItemText { get; set; }
-        public string ToolTip { get; set; }
-        public string LongDescription { get; set; }
-        public bool Enabled { get; set; } = true;
-        public bool Visible { get; set; } = true;
         public void SetContextualHelp(ContextualHelp contextualHelp) => _help = contextualHelp;
         public ContextualHelp GetContextualHelp() => _help;
     }

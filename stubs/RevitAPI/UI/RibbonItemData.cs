@@ -5,7 +5,5 @@ namespace Autodesk.Revit.UI
     {
         protected RibbonItemData(string name) => Name = name;
         public string Name { get; }
-        public string ToolTip { get; set; }
-        public string LongDescription { get; set; }
     }
 }

@@ -8,19 +8,15 @@ namespace Autodesk.Revit.UI
     {
         private readonly List<RibbonItem> _items = new List<RibbonItem>();
 
-        internal RibbonPanel(string name) => Name = Title = name;
+        internal RibbonPanel(string name) => Name = name;
 
         public string Name { get; }
-        public string Title { get; set; }
-        public bool Enabled { get; set; } = true;
-        public bool Visible { get; set; } = true;
 
+        /// <summary>Takes a PulldownButtonData (the only item added here).</summary>
         public RibbonItem AddItem(RibbonItemData itemData)
         {
-            RibbonItem item;
-            if (itemData is PushButtonData push) item = new PushButton(push);
-            else if (itemData is PulldownButtonData pulldown) item = new PulldownButton(pulldown);
-            else throw new ArgumentException("Unsupported item data.");
+            if (!(itemData is PulldownButtonData pulldown)) throw new ArgumentException("Unsupported item data.");
+            var item = new PulldownButton(pulldown);
             _items.Add(item);
             return item;
         }

@@ -9,6 +9,5 @@ namespace Autodesk.Revit.UI
         public UIApplication(Document activeDocument) => ActiveUIDocument = new UIDocument(activeDocument);
 
         public UIDocument ActiveUIDocument { get; }
-        public ApplicationServices.Application Application => ActiveUIDocument.Document.Application;
     }
 }

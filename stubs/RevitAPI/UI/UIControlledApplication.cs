@@ -7,8 +7,7 @@ namespace Autodesk.Revit.UI
 {
     public class UIControlledApplication
     {
-        private const string AddInsTab = "Add-Ins";
-        private readonly Dictionary<string, List<RibbonPanel>> _panels = new Dictionary<string, List<RibbonPanel>> { [AddInsTab] = new List<RibbonPanel>() };
+        private readonly Dictionary<string, List<RibbonPanel>> _panels = new Dictionary<string, List<RibbonPanel>>();
         private readonly List<string> _tabs = new List<string>();
 
         /// <summary>Stand-in set-up: as Revit gives it to IExternalApplication.OnStartup.</summary>
@@ -24,8 +23,6 @@ namespace Autodesk.Revit.UI
             _panels[tabName] = new List<RibbonPanel>();
         }
 
-        public RibbonPanel CreateRibbonPanel(string panelName) => CreateRibbonPanel(AddInsTab, panelName);
-
         public RibbonPanel CreateRibbonPanel(string tabName, string panelName)
         {
             if (!_panels.TryGetValue(tabName, out var panels)) throw new ArgumentException("No such tab: " + tabName);
@@ -34,8 +31,6 @@ namespace Autodesk.Revit.UI
             panels.Add(panel);
             return panel;
         }
-
-        public List<RibbonPanel> GetRibbonPanels() => GetRibbonPanels(AddInsTab);
 
         public List<RibbonPanel> GetRibbonPanels(string tabName) =>
             _panels.TryGetValue(tabName, out var panels) ? panels.ToList() : throw new ArgumentException("No such tab: " + tabName);

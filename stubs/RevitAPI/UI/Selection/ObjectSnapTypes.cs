@@ -4,5 +4,5 @@ using System;
 namespace Autodesk.Revit.UI.Selection
 {
     [Flags]
-    public enum ObjectSnapTypes { None = 0, Endpoints = 1, Midpoints = 2, Nearest = 4 }
+    public enum ObjectSnapTypes { None = 0 }
 }

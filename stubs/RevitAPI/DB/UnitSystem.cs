@@ -1,5 +1,0 @@
-// Stand-in for the Revit API (Autodesk.Revit.DB.UnitSystem).
-namespace Autodesk.Revit.DB
-{
-    public enum UnitSystem { Imperial = 0, Metric = 1 }
-}
