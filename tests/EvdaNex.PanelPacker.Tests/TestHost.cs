@@ -53,7 +53,7 @@ internal static class TestHost
 
     public static string Text(Element e, string name) => e.LookupParameter(name)?.AsString();
 
-    /// <summary>A project with two levels (0 and 3 m), a phase shown in the active view, and the "Framing Assembly" family.</summary>
+    /// <summary>A project with two levels (0 and 3 m), and a phase shown in the active view; no "Framing Assembly" family (packing loads it from the library).</summary>
     public sealed class Model
     {
         public readonly Document Doc = new Document("Tower");
@@ -69,8 +69,6 @@ internal static class TestHost
             var view = Doc.Add(new View { Name = "3D" });
             view.AddParameter("Phase", null, Phase.Id);
             Doc.ActiveView = view;
-            var family = Doc.Add(new Family { Name = "Framing Assembly" }, BuiltInCategory.OST_GenericModel);
-            Doc.Add(new FamilySymbol(family) { Name = "Framing Assembly" });
             UiApp = new UIApplication(Doc);
             DocH = new DocumentContainer(UiApp, false, true);
         }
