@@ -20,11 +20,10 @@ namespace EvdaNex.Geometry
             // If reading either endpoint throws, the line's own object hash is returned instead.
             try
             {
-                // The hash comes from the start point's text followed by the end point's text, so
-                // swapping the two points changes the string.
-                var points = CurveUtils.GetEndPoint(obj, 0).ToString()
-                             + CurveUtils.GetEndPoint(obj, 1);
-                return points.GetHashCode();
+                // The hashes of the two end points' texts are joined with XOR, so swapping the two
+                // points keeps the hash, as Equals does.
+                return CurveUtils.GetEndPoint(obj, 0).ToString().GetHashCode()
+                       ^ CurveUtils.GetEndPoint(obj, 1).ToString().GetHashCode();
             }
             catch
             {

@@ -27,6 +27,7 @@ public class LibraryPartsTests
     {
         var comparer = new LineComparer();
         Assert.True(comparer.Equals(L(0, 0, 5, 0), L(5, 0, 0, 0)));
+        Assert.Single(new[] { L(0, 0, 5, 0), L(5, 0, 0, 0) }.Distinct(comparer));
         Assert.False(comparer.Equals(L(0, 0, 5, 0), L(0, 0, 5, 1)));
     }
 

@@ -13,6 +13,8 @@ using EvdaNex.PanelPacker.Dto;
 using EvdaNex.PanelPacker.Models.Implementations;
 using EvdaNex.PanelPacker.Models.Interfaces;
 using EvdaNex.PanelPacker.Persistance;
+using EvdaNex.Common.ChainedRules.Interfaces;
+using EvdaNex.PanelPacker.Services.AssemblyPlacing;
 using EvdaNex.PanelPacker.Services.BinPacking;
 using EvdaNex.PanelPacker.Services.Factories;
 using EvdaNex.PanelPacker.Services.PanelPackageDivider;
@@ -55,12 +57,13 @@ public class RulesTests
     [InlineData(300, 100, 0, 0, 2, 800)]   // width: rows of 300 + 100 mm in 1000 mm
     [InlineData(100, 600, 0, 0, 1, 200)]   // load: rows of 600 kg under 1000 kg
     [InlineData(300, 400, 50, 700, 2, 750)] // every 700 kg a 50 mm secondary spacing replaces the 100 mm row spacing
+    [InlineData(250, 100, 10, 350, 2, 700)] // a refused row does not count towards the secondary spacing of the next
     public void Stack_takes_rows_while_width_and_load_last(double w, double mass, double secondary, double secondaryLoad, int taken, double employed)
     {
         var config = Config(c => c.SecondarySpacing = new PackageSecondaryRowSpacing { Spacing = Mm(secondary), SpacingMaxLoad = secondaryLoad });
         var stack = new PanelBinPackageWithMaxLoad(config) { WReject = Mm(1000), MaxLoad = 1000, MaxLoadReject = 1000 };
 
-        var added = Enumerable.Range(0, 3).Count(_ => stack.AddItem(Row(w, mass)));
+        var added = Enumerable.Range(0, 4).Count(_ => stack.AddItem(Row(w, mass)));
 
         Assert.Equal(taken, added);
         Assert.Equal(employed, Math.Round(stack.WEmployed * Ft, 6));
@@ -74,6 +77,33 @@ public class RulesTests
     {
         var config = Config(c => { c.ManageConfig(); c.WallsStackConfig.ExternalWallsSetting.Orientation.Orientation = orientation; });
         Assert.Equal(room, Math.Round(new PanelPackageProvider(HostType.Wall).Provide(config).WReject * Ft, 6));
+    }
+
+    [Theory]
+    [InlineData(typeof(AssemblyTypePlacerHorizontal))]
+    [InlineData(typeof(AssemblyTypePlacerVertical))]
+    public void Placer_without_a_point_places_nothing(Type placer)
+    {
+        var m = new Model();
+        var stacks = (IAssemblyTypePlacer)Activator.CreateInstance(placer, m.DocH, Config(c => c.ManageConfig()), null, 1);
+        Assert.Empty(stacks.Place(new List<Bin> { Row(300, 100) }));
+    }
+
+    [Fact]
+    public void Size_collectors_hand_the_panel_on_to_their_next_step()
+    {
+        var m = new Model();
+        var panel = new PanelAssembly(m.Panel(6000, 2000, 300, 1000));
+        HostAssemblyElementsProviderFactory.HeightParamName = HostAssemblyElementsProviderFactory.WidthParamName =
+            HostAssemblyElementsProviderFactory.LengthParamName = null;
+        foreach (var collector in new IParameterValueCollector<IPanelAssembly, Autodesk.Revit.DB.Element, Autodesk.Revit.DB.Parameter, object>[]
+                     { new HostAssemblyHeightWidthLength(null), new FamingElementDimProperties(m.DocH) })
+        {
+            panel.Mass = 0;
+            collector.NextStep = new HostAssemblyWeight();
+            collector.Collect(panel);
+            Assert.Equal(1000, panel.Mass);
+        }
     }
 
     [Fact]

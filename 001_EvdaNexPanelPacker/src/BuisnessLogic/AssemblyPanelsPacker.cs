@@ -52,15 +52,16 @@ public class AssemblyPanelsPacker
 
     public void StartPacking()
     {
-        // The group and transaction open before the try and are committed after it whatever
-        // happens inside, so cancelling the configuration dialog, finding no panels or missing a
-        // phase still closes both.
+        // The group and transaction open before the try and are closed after it whatever happens
+        // inside, so cancelling the configuration dialog, finding no panels or missing a phase
+        // still closes both; an error other than a cancelled pick is shown and rolls both back.
         _docH.StartTransactionGroup(Ac.Mui.Localization.GetString(GetMlCodeForMessage(_hostType, "commandstart")));
         _docH.StartTransaction(mssg: Ac.Mui.Localization.GetString(GetMlCodeForMessage(_hostType, "commandstart")), failureProcessor: new Services.FailureHandlers.PackingFailureHandler(), docAssociatedTransaction: null);
         // Shared parameters are created before anything reads element values, so the dimension and
         // sort parameters can be resolved on the elements.
         _sharedParameterCreator.CreateParameters();
 
+        var rollBack = false;
         try
         {
             List<IPanelAssembly>? panels = null;
@@ -119,12 +120,12 @@ public class AssemblyPanelsPacker
                             var currentPhase = PhaseUtils.GetCurrentPhase(_docH.Doc);
                             if (currentPhase != null)
                             {
-                                // A box with only an OK button returns OK when it is dismissed, so
-                                // the active phase is then used for placement.
+                                // The active phase is used for placement only when the user
+                                // answers Yes.
                                 if(MessageBox.Show(string.Format(Ac.Mui.Localization.GetString("messageSelectedPhaseNotFoundWouldYouLikeToUseCurrent",
                                     "Select phase '{0}' in configuration was not found. Would You like to use active phase '{1}' for panels placement?"),
                                                                 config.PackagingPlacement.PhaseSettings.Name,
-                                                                currentPhase.Name), Ac.Mui.Localization.GetString(GetMlCodeForMessage(_hostType, "commandstart")), MessageBoxButton.OK) == MessageBoxResult.OK)
+                                                                currentPhase.Name), Ac.Mui.Localization.GetString(GetMlCodeForMessage(_hostType, "commandstart")), MessageBoxButton.YesNo) == MessageBoxResult.Yes)
                                 {
                                     phase = currentPhase;
                                 }
@@ -183,11 +184,16 @@ public class AssemblyPanelsPacker
             }
 
         }
-        catch
+        catch (System.Exception ex)
         {
+            rollBack = !(ex is Autodesk.Revit.Exceptions.OperationCanceledException);
+            if (rollBack)
+            {
+                Autodesk.Revit.UI.TaskDialog.Show("Error", ex.Message);
+            }
         }
-        _docH.CommitTransaction(false, false);
-        _docH.CommitTransactionGroup(false);
+        _docH.CommitTransaction(false, rollBack);
+        _docH.CommitTransactionGroup(rollBack);
     }
 
     /// <summary>
@@ -448,9 +454,9 @@ public class AssemblyPanelsPacker
                         }
                     }
                 }
-                catch
+                catch (System.Exception ex)
                 {
-
+                    Autodesk.Revit.UI.TaskDialog.Show("Error", ex.Message);
                 }
             }
         }

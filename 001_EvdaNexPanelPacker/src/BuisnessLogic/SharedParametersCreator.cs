@@ -26,7 +26,7 @@ namespace EvdaNex.PanelPacker.BuisnessLogic
         /// <summary>
         /// Copies the shared parameter file into the per-user tool folder once, then binds the
         /// packer parameters to the four listed categories. Any failure, such as a missing source
-        /// file, is swallowed, so the parameters may be absent afterwards.
+        /// file, is shown, and the parameters may be absent afterwards.
         /// </summary>
         public void CreateParameters()
         {
@@ -48,14 +48,20 @@ namespace EvdaNex.PanelPacker.BuisnessLogic
                 catSet.Add(_docH.Doc.Settings.Categories[BuiltInCategory.OST_Parts]);
 
                 // The helper may repoint the application-wide shared parameter file; saving and
-                // restoring it keeps the user's own setting. If the helper throws, the restore is
-                // skipped.
+                // restoring it keeps the user's own setting, even if the helper throws.
                 var currentSharedParameterFile = _docH.Doc.Application.SharedParametersFilename;
-                UI.Modify2MenuCommands.CalculateElevationFromHostLevelCommand.CreateSharedParameters(_docH.Doc, catSet, srcFilePath, destFilePath, GroupTypeId.IdentityData, _isTypeParameters);
-                _docH.Doc.Application.SharedParametersFilename = currentSharedParameterFile;
+                try
+                {
+                    UI.Modify2MenuCommands.CalculateElevationFromHostLevelCommand.CreateSharedParameters(_docH.Doc, catSet, srcFilePath, destFilePath, GroupTypeId.IdentityData, _isTypeParameters);
+                }
+                finally
+                {
+                    _docH.Doc.Application.SharedParametersFilename = currentSharedParameterFile;
+                }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Autodesk.Revit.UI.TaskDialog.Show("Error", ex.Message);
             }
         }
     }

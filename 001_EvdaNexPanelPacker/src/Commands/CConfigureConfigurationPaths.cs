@@ -35,10 +35,14 @@ namespace EvdaNex.PanelPacker.Commands
         {
             try
             {
-                // Errors from the dialog are swallowed, so the command always reports success.
+                // Errors from the dialog are shown, and the command then reports failure.
                 new ConfigurePathsShower().SetHelpUrl(cEHelp.HelpUrl).ShowDialog();
             }
-            catch { }
+            catch (System.Exception ex)
+            {
+                TaskDialog.Show("Error", ex.Message);
+                return Result.Failed;
+            }
             return Result.Succeeded;
         }
 

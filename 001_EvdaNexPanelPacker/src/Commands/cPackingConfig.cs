@@ -55,7 +55,11 @@ namespace EvdaNex.PanelPacker.Commands
                 var loadAppStyles=new CommonControlsHack();
                 ConfigurationWindowShower.ShowForm(Localization.GetString("cPackingConfig"), new DocumentContainer(UiApp, false, true));
             }
-            catch { }
+            catch (System.Exception ex)
+            {
+                TaskDialog.Show("Error", ex.Message);
+                return Result.Failed;
+            }
             return Result.Succeeded;
         }
 

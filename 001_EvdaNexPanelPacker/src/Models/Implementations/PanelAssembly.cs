@@ -57,11 +57,11 @@ namespace EvdaNex.PanelPacker.Models.Implementations
 
         public override bool Equals(object obj) => Equals(obj as IBimElement);
         public bool Equals(IBimElement other)
-            => GetHashCode() == other?.GetHashCode();
+            => other is PanelAssembly panel && E?.UniqueId + "-" + DocInst?.UniqueId == panel.E?.UniqueId + "-" + panel.DocInst?.UniqueId;
        
         /// <summary>
-        /// Equality compares only this hash, so two assemblies for the same element in the same
-        /// link instance are equal whatever their size or mass; a null other is never equal.
+        /// Equality compares the ids this hash is built from, so two assemblies for the same element
+        /// in the same link instance are equal whatever their size or mass; a null other is never equal.
         /// </summary>
         public override int GetHashCode()
             => (E?.UniqueId  + "-" + DocInst?.UniqueId).GetHashCode();

@@ -130,6 +130,8 @@ namespace EvdaNex.PanelPacker.Models.Implementations
                 // and 0.3 with spacing 0.05 give 0.35.
                 var h = item.ItemsAssigned.Max(panel => panel.Panel.W) + RowSpacing;
                 var binMass = item.ItemsAssigned.Sum(panel => panel.Panel.Mass);
+                var loadReject = SecondaryRowSpacingMaxLoadReject;
+                var heightReject = SecondaryRowSpacingMaxHeightReject;
                 if (AddSecondarySpacing(binMass, h) > 0) 
                 {
                     // When a secondary spacing is due it replaces the normal row spacing, so 0.35
@@ -139,8 +141,7 @@ namespace EvdaNex.PanelPacker.Models.Implementations
                 }
 
                 // The comparisons are strict, so a bin that would bring width or load to exactly
-                // zero is refused; it is checked only after the secondary counters have already
-                // been changed.
+                // zero is refused; a refused bin leaves the secondary counters as they were.
                 if (WReject - h > 0 && MaxLoadReject-binMass > 0)
                 {
                     Items.Add(item);
@@ -153,6 +154,8 @@ namespace EvdaNex.PanelPacker.Models.Implementations
 
                     return true;
                 }
+                SecondaryRowSpacingMaxLoadReject = loadReject;
+                SecondaryRowSpacingMaxHeightReject = heightReject;
             }
             catch { }
             return false;

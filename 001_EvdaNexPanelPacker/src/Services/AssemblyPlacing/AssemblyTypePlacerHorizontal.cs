@@ -176,9 +176,11 @@ namespace EvdaNex.PanelPacker.Services.AssemblyPlacing
                     }
                 }
                 _originalPoint = _insertionPointProvider?.Provide();
-                // Throws if the provider returns null, so a cancelled pick does not reach the null
-                // check in Place.
-                _insertionPoint = new XYZ(_originalPoint.X, _originalPoint.Y, _originalPoint.Z);
+                // A null point leaves placement to the null check in Place, which then skips it.
+                if (_originalPoint != null)
+                {
+                    _insertionPoint = new XYZ(_originalPoint.X, _originalPoint.Y, _originalPoint.Z);
+                }
             }
         }
 

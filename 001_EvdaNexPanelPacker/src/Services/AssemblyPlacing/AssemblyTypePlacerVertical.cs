@@ -151,9 +151,12 @@ namespace EvdaNex.PanelPacker.Services.AssemblyPlacing
                         }
                     }
                 }
-                // A null from the provider throws on the next line rather than skipping placement.
+                // A null from the provider leaves placement to the null check in Place, which skips it.
                 _originalPoint = _insertionPointProvider?.Provide();
-                _insertionPoint = new XYZ(_originalPoint.X, _originalPoint.Y, _originalPoint.Z);
+                if (_originalPoint != null)
+                {
+                    _insertionPoint = new XYZ(_originalPoint.X, _originalPoint.Y, _originalPoint.Z);
+                }
             }
         }
 

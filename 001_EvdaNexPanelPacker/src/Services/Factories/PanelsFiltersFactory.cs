@@ -82,8 +82,9 @@ namespace EvdaNex.PanelPacker.Services.Factories
             }
 
 
-            catch
+            catch (System.Exception ex)
             {
+                Autodesk.Revit.UI.TaskDialog.Show("Error", ex.Message);
                 filter = new EmptyFilter<Element>();
             }
             return filter;

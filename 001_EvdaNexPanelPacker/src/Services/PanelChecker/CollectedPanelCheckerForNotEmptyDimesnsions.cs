@@ -109,7 +109,8 @@ public class CollectedPanelCheckerForNotEmptyDimesnsions : IValueProvider<List<I
                 string paramName = HostAssemblyElementsProviderFactory.HeightParamName;
                 errorMessage = string.Format(Localization.GetString("messageParameterIsEmpty"), paramName);
             }
-            else if (proBimElement.Length > _config.Package.PackageSize.Length)
+            else if (proBimElement.Length > _config.Package.PackageSize.Length
+                     - (_config.Spacing?.FrontSpacing ?? 0d) - (_config.Spacing?.BackSpacing ?? 0d))
             {
                 errorMessage = string.Format(Localization.GetString("messageIsToBigForPackage"),
                     HostAssemblyElementsProviderFactory.LengthParamName);

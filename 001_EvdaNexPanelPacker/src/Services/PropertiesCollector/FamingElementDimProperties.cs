@@ -52,5 +52,7 @@ public class FamingElementDimProperties : IParameterValueCollector<IPanelAssembl
         {
 
         }
+
+        NextStep?.Collect(item);
     }
 }

@@ -57,5 +57,7 @@ public class HostAssemblyHeightWidthLength : IParameterValueCollector<IPanelAsse
         var lIsZero = l.IsDoubleEqual(0);
 
         item.Length = l;
+
+        NextStep?.Collect(item);
     }
 }

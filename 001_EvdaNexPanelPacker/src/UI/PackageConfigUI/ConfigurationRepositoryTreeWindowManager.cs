@@ -93,6 +93,8 @@ namespace EvdaNex.PanelPacker.UI.PackageConfigUI
             }
             catch (Exception)
             {
+                // ShowForm shows the error and opens no half-bound window.
+                throw;
             }
         }
 
@@ -133,7 +135,7 @@ namespace EvdaNex.PanelPacker.UI.PackageConfigUI
         }
 
         /// <summary>
-        /// Always returns true, even when the save throws.
+        /// Returns false, after showing the error, when the save throws.
         /// </summary>
         public bool SaveAndSetDefaultConfig()
         {
@@ -141,9 +143,10 @@ namespace EvdaNex.PanelPacker.UI.PackageConfigUI
             {
                 this._repository.SaveAndSetCurrentRepWithEvent();
             }
-            catch
+            catch (Exception ex)
             {
-
+                Autodesk.Revit.UI.TaskDialog.Show("Error", ex.Message);
+                return false;
             }
             return true;
         }

@@ -230,9 +230,11 @@ namespace EvdaNex.PanelPacker.UI.PackageConfigUI
                 this._sas.CurrentConfig.StructuralFramingFilterRules.Filters[2] = CommonControls.Filtering.Implementations.Persistance.PersitedFilterWithBooleanOperationManager<Autodesk.Revit.DB.Element, Autodesk.Revit.DB.Parameter>.Convert(this._sas.StructuralFramingFilteringVM.Filter3);
 
             }
-            catch
+            catch (Exception ex)
             {
-
+                // A failed collection is shown and not passed on, so no partial config is saved.
+                Autodesk.Revit.UI.TaskDialog.Show("Error", ex.Message);
+                throw;
             }
             return this._sas.CurrentConfig;
 

@@ -27,7 +27,8 @@ namespace EvdaNex.PanelPacker.UI.PackageConfigUI
         }
 
         /// <summary>
-        /// Returns the dialog result, or null when the window is already open or setup throws.
+        /// Returns the dialog result, or null when the window is already open or setup throws; a
+        /// setup error is shown.
         /// </summary>
         public static bool? ShowForm(string title, DocumentContainer docH)
         {
@@ -68,8 +69,9 @@ namespace EvdaNex.PanelPacker.UI.PackageConfigUI
                 }
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Autodesk.Revit.UI.TaskDialog.Show("Error", ex.Message);
             }
             return null;
         }

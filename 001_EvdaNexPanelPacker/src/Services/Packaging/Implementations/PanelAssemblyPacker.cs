@@ -175,10 +175,10 @@ namespace EvdaNex.PanelPacker.Services.Packaging.Implementations
         {
             try
             {
-                // Existing assemblies are gathered from the active view before creation, so names
-                // are checked only against those.
-                var allAssembliesInDoc = new FilteredElementCollector(this._docH.ActiveUiDocument.Document,
-                    this._docH.ActiveUiDocument.ActiveView.Id).OfCategory(BuiltInCategory.OST_Assemblies).ToElements();
+                // Existing assemblies are gathered from the whole document before creation, since
+                // assembly names must be unique document-wide.
+                var allAssembliesInDoc = new FilteredElementCollector(this._docH.ActiveUiDocument.Document)
+                    .OfCategory(BuiltInCategory.OST_Assemblies).ToElements();
 
                 // The number grows for every stack, even when one is null or fails, so names
                 // follow the stack order.
@@ -199,6 +199,7 @@ namespace EvdaNex.PanelPacker.Services.Packaging.Implementations
                     }
                     catch (Exception e)
                     {
+                        Autodesk.Revit.UI.TaskDialog.Show("Error", e.Message);
                     }
 
                     positionNumber++;
@@ -223,6 +224,7 @@ namespace EvdaNex.PanelPacker.Services.Packaging.Implementations
                         }
                         catch (Exception e)
                         {
+                            Autodesk.Revit.UI.TaskDialog.Show("Error", e.Message);
                         }
                     }
                 }
@@ -230,6 +232,7 @@ namespace EvdaNex.PanelPacker.Services.Packaging.Implementations
             }
             catch (Exception e)
             {
+                Autodesk.Revit.UI.TaskDialog.Show("Error", e.Message);
             }
        
         }
@@ -318,9 +321,9 @@ namespace EvdaNex.PanelPacker.Services.Packaging.Implementations
 
                 return filePath;
             }
-            catch 
+            catch (Exception e)
             {
-                
+                Autodesk.Revit.UI.TaskDialog.Show("Error", e.Message);
             }
 
             return "";

@@ -70,7 +70,7 @@ public class GroupingKeysProvider : IProvider<List<IKeyProvider<IPanelAssembly>>
     /// </summary>
     public void AssignKeyProviderForGroupingKeySetting(GroupingSettings configGroupBy)
     {
-        // Any failure leaves the settings partly bound and is swallowed.
+        // Any failure leaves the settings partly bound; all but a cancelled pick are shown.
         try
         {
             if (_availableKeys == null)
@@ -92,8 +92,12 @@ public class GroupingKeysProvider : IProvider<List<IKeyProvider<IPanelAssembly>>
                 }
             }
         }
-        catch
+        catch (System.Exception ex)
         {
+            if (!(ex is Autodesk.Revit.Exceptions.OperationCanceledException))
+            {
+                Autodesk.Revit.UI.TaskDialog.Show("Error", ex.Message);
+            }
         }
     }
 }
