@@ -57,13 +57,15 @@ namespace EvdaNex.PanelPacker.Models.Implementations
 
         public override bool Equals(object obj) => Equals(obj as IBimElement);
         public bool Equals(IBimElement other)
-            => other is PanelAssembly panel && E?.UniqueId + "-" + DocInst?.UniqueId == panel.E?.UniqueId + "-" + panel.DocInst?.UniqueId;
+            => other is PanelAssembly panel && Key == panel.Key;
        
         /// <summary>
-        /// Equality compares the ids this hash is built from, so two assemblies for the same element
+        /// Equality compares the ids this hash is built from (Key), so two assemblies for the same element
         /// in the same link instance are equal whatever their size or mass; a null other is never equal.
         /// </summary>
         public override int GetHashCode()
-            => (E?.UniqueId  + "-" + DocInst?.UniqueId).GetHashCode();
+            => Key.GetHashCode();
+
+        private string Key => E?.UniqueId + "-" + DocInst?.UniqueId;
     }
 }
