@@ -3,7 +3,7 @@ using System.Windows.Controls;
 namespace EvdaNex.PanelPacker.UI.StackPackagingUI;
 
 /// <summary>
-/// Interaction logic for StackAlignementView.xaml
+/// Interaction logic for StackAlignmentView.xaml
 /// </summary>
 public partial class StackAlignmentView : UserControl
 {

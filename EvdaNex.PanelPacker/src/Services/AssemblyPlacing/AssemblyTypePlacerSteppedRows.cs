@@ -1,8 +1,8 @@
 using Autodesk.Revit.DB;
 using EvdaNex.Common.ValueProviders.Interfaces;
 using EvdaNex.ElementExtentions;
-using EvdaNex.ElementUtils;
 using EvdaNex.ElementUtils.CreateElementUtils;
+using EvdaNex.ElementUtils;
 using EvdaNex.PanelPacker.Persistance;
 using EvdaNex.PanelPacker.Services.BinPacking;
 using EvdaNex.Repository.Data.Factory.Interfaces;
@@ -12,10 +12,11 @@ using System.Linq;
 namespace EvdaNex.PanelPacker.Services.AssemblyPlacing
 {
     /// <summary>
-    /// Same layout, except each row's Y is the midline of its widest panel, so panels of different
-    /// widths share one centre line.
+    /// Places one family instance per panel, one row per bin, stepping along X within a row and
+    /// down Y between rows. The placement state lives in fields, so a second call continues below
+    /// the rows of the first.
     /// </summary>
-    public class AssemblyTypePlacer2(
+    public class AssemblyTypePlacerSteppedRows(
         DocumentContainer docH,
         PackagingConfig config,
         IProvider<XYZ> insertionPointProvider
@@ -31,6 +32,8 @@ namespace EvdaNex.PanelPacker.Services.AssemblyPlacing
 
         public IEnumerable<FamilyInstance> Construct(List<Bin> packages)
         {
+            // The provider is queried only on the first call; later calls reuse the same origin.
+            // If it returns null, this and every later call yield nothing.
             if (_originalPoint == null)
             {
                 _originalPoint = _insertionPointProvider?.Provide();
@@ -50,27 +53,31 @@ namespace EvdaNex.PanelPacker.Services.AssemblyPlacing
                 {
                     var currentPackage = packages[i];
 
-                    // Half the widest panel's width is applied twice: once before the row to reach
-                    // its midline and once after it to reach its far edge. For example, width 2
-                    // and gap 1 move Y down 1 before the row and 2 after it.
-                    var pointsProvidedWIdth = currentPackage.ItemsAssigned.Max(x => x.Panel.W) / 2;
-
+                    // Each row restarts at the origin's X but keeps the Y reached by the previous
+                    // row.
                     _insertionPoint = new XYZ(
                         _originalPoint.X,
-                        _insertionPoint.Y - pointsProvidedWIdth,
+                        _insertionPoint.Y,
                         _insertionPoint.Z
                     );
 
+                    // Max throws on a bin with no assigned items, and it runs before any of that
+                    // bin's instances are created.
+                    var maxWidth = currentPackage.ItemsAssigned.Max(x => x.Panel.W);
+
                     foreach (var item in currentPackage.ItemsAssigned)
                     {
+                        // The point advances by half the length before placing and half after, so
+                        // each instance sits at its panel's centre. For example, lengths 4 and 6
+                        // with gap 1 give centres at X+2 and X+8.
                         _insertionPoint = new XYZ(
                             _insertionPoint.X + item.Panel.Length / 2,
                             _insertionPoint.Y,
                             _insertionPoint.Z
                         );
 
-                        // The half-length step has already been applied, so a skipped panel still
-                        // leaves its gap in the row.
+                        // A panel without a symbol is skipped, but its first half-length has
+                        // already moved the point, so later panels still shift.
                         if (item?.Panel?.AdditionalData?["Symbol"] != null)
                         {
                             var element = _docH.Doc.NewFamilyInstance(
@@ -91,20 +98,21 @@ namespace EvdaNex.PanelPacker.Services.AssemblyPlacing
                                 _insertionPoint.Y,
                                 _insertionPoint.Z
                             );
-                            // Placement happens as the caller enumerates, and the position fields
-                            // persist between calls.
+                            // Instances are created lazily: nothing is placed until the caller
+                            // enumerates the result.
                             yield return element;
                         }
                     }
 
+                    // The next row drops by the widest panel in this row plus the row gap.
                     _insertionPoint = new XYZ(
                         _insertionPoint.X,
-                        _insertionPoint.Y - (pointsProvidedWIdth + (_config?.Spacing?.RowSpacing ?? 0)),
+                        _insertionPoint.Y - (maxWidth + (_config?.Spacing?.RowSpacing ?? 0)),
                         _insertionPoint.Z
                     );
                 }
 
-                // Separates this call's block of rows from the next one by an extra 3 in Y.
+                // This extra gap of 3 separates this call's rows from the next call's.
                 _insertionPoint = new XYZ(
                     _insertionPoint.X,
                     _insertionPoint.Y - 3,

@@ -1,8 +1,8 @@
 using Autodesk.Revit.DB;
 using EvdaNex.Common.ValueProviders.Interfaces;
 using EvdaNex.ElementExtentions;
-using EvdaNex.ElementUtils.CreateElementUtils;
 using EvdaNex.ElementUtils;
+using EvdaNex.ElementUtils.CreateElementUtils;
 using EvdaNex.PanelPacker.Persistance;
 using EvdaNex.PanelPacker.Services.BinPacking;
 using EvdaNex.Repository.Data.Factory.Interfaces;
@@ -12,11 +12,10 @@ using System.Linq;
 namespace EvdaNex.PanelPacker.Services.AssemblyPlacing
 {
     /// <summary>
-    /// Places one family instance per panel, one row per bin, stepping along X within a row and
-    /// down Y between rows. The placement state lives in fields, so a second call continues below
-    /// the rows of the first.
+    /// Same layout as <see cref="AssemblyTypePlacerSteppedRows"/>, except each row's Y is the midline
+    /// of its widest panel, so panels of different widths share one centre line.
     /// </summary>
-    public class AssemblyTypePlacer1(
+    public class AssemblyTypePlacerCentredRows(
         DocumentContainer docH,
         PackagingConfig config,
         IProvider<XYZ> insertionPointProvider
@@ -32,8 +31,6 @@ namespace EvdaNex.PanelPacker.Services.AssemblyPlacing
 
         public IEnumerable<FamilyInstance> Construct(List<Bin> packages)
         {
-            // The provider is queried only on the first call; later calls reuse the same origin.
-            // If it returns null, this and every later call yield nothing.
             if (_originalPoint == null)
             {
                 _originalPoint = _insertionPointProvider?.Provide();
@@ -53,31 +50,27 @@ namespace EvdaNex.PanelPacker.Services.AssemblyPlacing
                 {
                     var currentPackage = packages[i];
 
-                    // Each row restarts at the origin's X but keeps the Y reached by the previous
-                    // row.
+                    // Half the widest panel's width is applied twice: once before the row to reach
+                    // its midline and once after it to reach its far edge. For example, width 2
+                    // and gap 1 move Y down 1 before the row and 2 after it.
+                    var halfMaxWidth = currentPackage.ItemsAssigned.Max(x => x.Panel.W) / 2;
+
                     _insertionPoint = new XYZ(
                         _originalPoint.X,
-                        _insertionPoint.Y,
+                        _insertionPoint.Y - halfMaxWidth,
                         _insertionPoint.Z
                     );
 
-                    // Max throws on a bin with no assigned items, and it runs before any of that
-                    // bin's instances are created.
-                    var maxWidth = currentPackage.ItemsAssigned.Max(x => x.Panel.W);
-
                     foreach (var item in currentPackage.ItemsAssigned)
                     {
-                        // The point advances by half the length before placing and half after, so
-                        // each instance sits at its panel's centre. For example, lengths 4 and 6
-                        // with gap 1 give centres at X+2 and X+8.
                         _insertionPoint = new XYZ(
                             _insertionPoint.X + item.Panel.Length / 2,
                             _insertionPoint.Y,
                             _insertionPoint.Z
                         );
 
-                        // A panel without a symbol is skipped, but its first half-length has
-                        // already moved the point, so later panels still shift.
+                        // The half-length step has already been applied, so a skipped panel still
+                        // leaves its gap in the row.
                         if (item?.Panel?.AdditionalData?["Symbol"] != null)
                         {
                             var element = _docH.Doc.NewFamilyInstance(
@@ -98,21 +91,20 @@ namespace EvdaNex.PanelPacker.Services.AssemblyPlacing
                                 _insertionPoint.Y,
                                 _insertionPoint.Z
                             );
-                            // Instances are created lazily: nothing is placed until the caller
-                            // enumerates the result.
+                            // Placement happens as the caller enumerates, and the position fields
+                            // persist between calls.
                             yield return element;
                         }
                     }
 
-                    // The next row drops by the widest panel in this row plus the row gap.
                     _insertionPoint = new XYZ(
                         _insertionPoint.X,
-                        _insertionPoint.Y - (maxWidth + (_config?.Spacing?.RowSpacing ?? 0)),
+                        _insertionPoint.Y - (halfMaxWidth + (_config?.Spacing?.RowSpacing ?? 0)),
                         _insertionPoint.Z
                     );
                 }
 
-                // This extra gap of 3 separates this call's rows from the next call's.
+                // Separates this call's block of rows from the next one by an extra 3 in Y.
                 _insertionPoint = new XYZ(
                     _insertionPoint.X,
                     _insertionPoint.Y - 3,
