@@ -17,7 +17,7 @@ using Xunit;
 
 namespace EvdaNex.PanelPacker.Tests;
 
-/// <summary>The add-in's jobs other than packing, each through the program's own code, behind the licence and below the windows.</summary>
+/// <summary>The add-in's features other than packing, each through the program's own code, behind the licence and below the windows.</summary>
 public class JobsTests
 {
     [Fact]
@@ -118,8 +118,8 @@ public class JobsTests
         repository.Init();
         var editor = new ConfigurationTreeWindowVM(events, m.DocH, repository.CurrentConfig.Item);
         events.GetEvent<RepositorySaveInvokedEvent>().Subscribe(editor.SaveConfig);
-        editor.SAS.PackageDimmensionsVM.MaxLoad = 1234;
-        var filter = editor.SAS.WallsFilteringVM.Filter1;
+        editor.MainViewModel.PackageDimmensionsVM.MaxLoad = 1234;
+        var filter = editor.MainViewModel.WallsFilteringVM.Filter1;
         filter.SelectedFilter = filter.AvailableFilters.First(f => f.Name.StartsWith("Framing"));
         filter.Value = "Wall";
         repository.SaveCommand.Execute(null);

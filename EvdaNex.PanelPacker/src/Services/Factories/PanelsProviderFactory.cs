@@ -24,8 +24,8 @@ namespace EvdaNex.PanelPacker.Services.Factories
             // Framing members use their own dimension reader and skip the boundary calculator.
             if (_hostType == HostType.FamilyInstanceBeam)
             {
-                var hostAssemblyElementsProviderFactory = new Factories.FramingElementsProviderFactory(_exportAllInstancesVisibleInView);
-                var elementsProvider = hostAssemblyElementsProviderFactory.Construct(_docH.AllDocumentsInfo);
+                var framingElementsProviderFactory = new Factories.FramingElementsProviderFactory(_exportAllInstancesVisibleInView);
+                var elementsProvider = framingElementsProviderFactory.Construct(_docH.AllDocumentsInfo);
                 var propertiesCollector = new PropertiesCollector.FamingElementDimProperties(_docH);
                 providerPanels = new HostAssembliesProvider(_docH, _hostType, elementsProvider, propertiesCollector);
             }

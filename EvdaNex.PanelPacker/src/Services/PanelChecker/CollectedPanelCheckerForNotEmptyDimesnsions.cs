@@ -154,7 +154,7 @@ public class CollectedPanelCheckerForNotEmptyDimesnsions : IValueProvider<List<I
             }
             // The grouping check runs for every panel, even one that already failed, so both
             // messages can be reported together.
-            string errorMessageBoolean = "";
+            string groupingErrorMessage = "";
             if (!CollectionUtils.IsNullOrEmptyIList(_config.GroupBy?.GroupingKeys))
             {
                 foreach (var key in _config.GroupBy.GroupingKeys)
@@ -172,7 +172,7 @@ public class CollectedPanelCheckerForNotEmptyDimesnsions : IValueProvider<List<I
                             if (!string.IsNullOrWhiteSpace(val) &&
                                 !val.Contains(key.SplitByCharacter))
                             {
-                                errorMessageBoolean = string.Format(
+                                groupingErrorMessage = string.Format(
                                     Localization.GetString("messagePanelParameterValueForGroupDoesNotContainSplitCharacter"),
                                     key.KeyName, key.SplitByCharacter, val);
                                 break;
@@ -184,7 +184,7 @@ public class CollectedPanelCheckerForNotEmptyDimesnsions : IValueProvider<List<I
             }
 
             if (!string.IsNullOrWhiteSpace(errorMessage) ||
-                !string.IsNullOrWhiteSpace(errorMessageBoolean))
+                !string.IsNullOrWhiteSpace(groupingErrorMessage))
             {
                 var concatenatedErrorMessage = "";
                 if (!string.IsNullOrWhiteSpace(errorMessage))
@@ -197,9 +197,9 @@ public class CollectedPanelCheckerForNotEmptyDimesnsions : IValueProvider<List<I
                 {
                     concatenatedErrorMessage += System.Environment.NewLine;
                 }
-                if (!string.IsNullOrWhiteSpace(errorMessageBoolean))
+                if (!string.IsNullOrWhiteSpace(groupingErrorMessage))
                 {
-                    concatenatedErrorMessage += errorMessageBoolean;
+                    concatenatedErrorMessage += groupingErrorMessage;
                 }
 
                 FrameCncExportLogger.Log(new CncExportLogItem(proBimElement.E, proBimElement.E) { Message = concatenatedErrorMessage });

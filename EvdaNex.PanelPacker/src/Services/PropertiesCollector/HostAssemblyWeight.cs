@@ -31,13 +31,13 @@ public class HostAssemblyWeight : IParameterValueCollector<IPanelAssembly, Eleme
     {
         // Mass keeps the last value tried, so if every parameter reads zero, Mass stays zero and
         // ParameterValueProvider keeps its previous value.
-        foreach(var i in AvailableParameterValueProviders)
+        foreach(var provider in AvailableParameterValueProviders)
         {
-            item.Mass = (double)i?.Provide(item.E);
+            item.Mass = (double)provider?.Provide(item.E);
             if (!item.Mass.IsDoubleEqual(0d))
             {
                 // Remembers which provider gave the mass; it is left unchanged when all read zero.
-                ParameterValueProvider = i;
+                ParameterValueProvider = provider;
                 break;
             }
         }

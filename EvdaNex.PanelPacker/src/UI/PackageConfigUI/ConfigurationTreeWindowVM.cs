@@ -24,12 +24,12 @@ namespace EvdaNex.PanelPacker.UI.PackageConfigUI
     public class ConfigurationTreeWindowVM : TreeWindowVM
     {
         private DocumentContainer _docH;
-        private ConfigurationMainViewModel _sas;
+        private ConfigurationMainViewModel _mainViewModel;
 
-        public ConfigurationMainViewModel SAS
+        public ConfigurationMainViewModel MainViewModel
         {
-            get { return _sas; }
-            set { _sas = value; }
+            get { return _mainViewModel; }
+            set { _mainViewModel = value; }
         }
         /// <summary>
         /// Not used anywhere in this class; the node images below use their own package URIs.
@@ -43,11 +43,11 @@ namespace EvdaNex.PanelPacker.UI.PackageConfigUI
         {
             this._eventAggregator = eventAggregator;
             this._docH = docH;
-            this._sas = new ConfigurationMainViewModel(docH);
+            this._mainViewModel = new ConfigurationMainViewModel(docH);
             // Binds the config before subscribing to changes, so this initial load does not fire
             // SettingsChangeed.
-            _sas.BindActiveConfig(config);
-            _sas.PropertyChanged += SettingsChangeed;
+            _mainViewModel.BindActiveConfig(config);
+            _mainViewModel.PropertyChanged += SettingsChangeed;
             InitTabs();
         }
         private void InitTabs()
@@ -60,9 +60,9 @@ namespace EvdaNex.PanelPacker.UI.PackageConfigUI
                 {
                     new ConfigurationTreeTab("CommonSettingsTab",Localization.GetString("globalCaptionCommonSettings", "Common Settings"),"")
                     {
-                         // Every tab gets the same SAS instance, so an edit on one tab is seen by
+                         // Every tab gets the same MainViewModel instance, so an edit on one tab is seen by
                          // all of them and by CollectCurrentConfiguration.
-                         TabOutterImageVisible = false,GroupBoxDisplayName = null,Data = SAS
+                         TabOutterImageVisible = false,GroupBoxDisplayName = null,Data = MainViewModel
                     }
                 },"CommonSettings")
             { ImageResourceName = @"pack://application:,,,/EvdaNex.PanelPacker;component\UI\PackageConfigUI\Resources\Tree\MainSettings.png" });
@@ -74,23 +74,23 @@ namespace EvdaNex.PanelPacker.UI.PackageConfigUI
                 {
                     new ConfigurationTreeTab("WallsStackSettingsTab",Localization.GetString("globalCaptionWalls", "Walls"),"")
                     {
-                         TabOutterImageVisible = false,GroupBoxDisplayName = null,Data = SAS
+                         TabOutterImageVisible = false,GroupBoxDisplayName = null,Data = MainViewModel
                     },
                     new ConfigurationTreeTab("FloorsStackSettingsTab",Localization.GetString("globalCaptionFloors", "Floors"),"")
                     {
-                        TabOutterImageVisible = false,GroupBoxDisplayName = null,Data = SAS
+                        TabOutterImageVisible = false,GroupBoxDisplayName = null,Data = MainViewModel
                     },
                     new ConfigurationTreeTab("RoofsStackSettingsTab",Localization.GetString("globalCaptionRoofs", "Roofs"),"")
                     {
-                        TabOutterImageVisible = false,GroupBoxDisplayName = null,Data = SAS
+                        TabOutterImageVisible = false,GroupBoxDisplayName = null,Data = MainViewModel
                     },
                     new ConfigurationTreeTab("PartsStackSettingsTab",Localization.GetString("globalCaptionParts", "Parts"),"")
                     {
-                         TabOutterImageVisible = false,GroupBoxDisplayName = null,Data = SAS
+                         TabOutterImageVisible = false,GroupBoxDisplayName = null,Data = MainViewModel
                     },
                     new ConfigurationTreeTab("StructuralFramingStackSettingsTab",Localization.GetString("globalCaptionStructuralFraming", "Structural Framing"),"")
                     {
-                         TabOutterImageVisible = false,GroupBoxDisplayName = null,Data = SAS
+                         TabOutterImageVisible = false,GroupBoxDisplayName = null,Data = MainViewModel
                     }
                 },"StackingLoadingPanelsTab")
             {
@@ -104,7 +104,7 @@ namespace EvdaNex.PanelPacker.UI.PackageConfigUI
                 {
                     new ConfigurationTreeTab("StackingLoadingSettingsTab",Localization.GetString("globalCaptionStackingLoadingSettingsTab", "Stacking/Loading Settings"),"")
                     {
-                        TabOutterImageVisible = false,GroupBoxDisplayName = null,Data = SAS
+                        TabOutterImageVisible = false,GroupBoxDisplayName = null,Data = MainViewModel
                     }
                 },"StackingLoadingSettingsTab")
             { ImageResourceName = @"pack://application:,,,/EvdaNex.PanelPacker;component\UI\PackageConfigUI\Resources\Tree\ElementIdTree.png" });
@@ -120,7 +120,7 @@ namespace EvdaNex.PanelPacker.UI.PackageConfigUI
 
                         TabOutterImageVisible = false,
                         GroupBoxDisplayName = null,
-                        Data = SAS
+                        Data = MainViewModel
                     }
                 },"StackPlacementTab")
             { ImageResourceName = @"pack://application:,,,/EvdaNex.PanelPacker;component\UI\PackageConfigUI\Resources\Tree\MainSettings.png" });
@@ -133,7 +133,7 @@ namespace EvdaNex.PanelPacker.UI.PackageConfigUI
 
         /// <summary>
         /// Tab types are found by reflection: any tab with a public RefreshTabImages method
-        /// receives SAS, and tabs without one are skipped. A failure on one tab does not stop the
+        /// receives MainViewModel, and tabs without one are skipped. A failure on one tab does not stop the
         /// rest.
         /// </summary>
         public void SettingsChangeed(object sender, PropertyChangedEventArgs e)
@@ -150,7 +150,7 @@ namespace EvdaNex.PanelPacker.UI.PackageConfigUI
                             if (info == null)
                                 continue;
 
-                            info.Invoke(treeTab, new object[] { this.SAS });
+                            info.Invoke(treeTab, new object[] { this.MainViewModel });
                         }
                         catch 
                         {
@@ -184,7 +184,7 @@ namespace EvdaNex.PanelPacker.UI.PackageConfigUI
         }
 
         /// <summary>
-        /// Copies the UI state back into SAS.CurrentConfig and returns that same object, not a
+        /// Copies the UI state back into MainViewModel.CurrentConfig and returns that same object, not a
         /// copy.
         /// </summary>
         public PackagingConfig CollectCurrentConfiguration()
@@ -193,41 +193,41 @@ namespace EvdaNex.PanelPacker.UI.PackageConfigUI
             {
                 // Grouping is rebuilt from scratch, so keys that were deselected do not linger;
                 // when nothing is selected, the result has no grouping keys.
-                this._sas.CurrentConfig.GroupBy = new GroupingSettings();
+                this._mainViewModel.CurrentConfig.GroupBy = new GroupingSettings();
                         
                 // Keys are added in selection order, so the order of SelectedItems decides the
                 // grouping order.
-                if (!CollectionUtils.IsNullOrEmptyIList(_sas.GroupBySettingsVM?.SelectedItems))
+                if (!CollectionUtils.IsNullOrEmptyIList(_mainViewModel.GroupBySettingsVM?.SelectedItems))
                 {
-                    foreach (var item in this._sas.GroupBySettingsVM.SelectedItems)
-                        _sas.CurrentConfig.GroupBy.GroupingKeys.Add(item.Value);
+                    foreach (var item in this._mainViewModel.GroupBySettingsVM.SelectedItems)
+                        _mainViewModel.CurrentConfig.GroupBy.GroupingKeys.Add(item.Value);
 
                 }
                 // Each category stores exactly three filter slots, indexed 0 to 2, which match
                 // Filter1 to Filter3; the Filters list must already hold three entries.
-                this._sas.CurrentConfig.WallsFilterRules.Filters[0] = CommonControls.Filtering.Implementations.Persistance.PersitedFilterWithBooleanOperationManager<Autodesk.Revit.DB.Element, Autodesk.Revit.DB.Parameter>.Convert(this._sas.WallsFilteringVM.Filter1);
-                this._sas.CurrentConfig.WallsFilterRules.Filters[1] = CommonControls.Filtering.Implementations.Persistance.PersitedFilterWithBooleanOperationManager<Autodesk.Revit.DB.Element, Autodesk.Revit.DB.Parameter>.Convert(this._sas.WallsFilteringVM.Filter2);
-                this._sas.CurrentConfig.WallsFilterRules.Filters[2] = CommonControls.Filtering.Implementations.Persistance.PersitedFilterWithBooleanOperationManager<Autodesk.Revit.DB.Element, Autodesk.Revit.DB.Parameter>.Convert(this._sas.WallsFilteringVM.Filter3);
+                this._mainViewModel.CurrentConfig.WallsFilterRules.Filters[0] = CommonControls.Filtering.Implementations.Persistance.PersitedFilterWithBooleanOperationManager<Autodesk.Revit.DB.Element, Autodesk.Revit.DB.Parameter>.Convert(this._mainViewModel.WallsFilteringVM.Filter1);
+                this._mainViewModel.CurrentConfig.WallsFilterRules.Filters[1] = CommonControls.Filtering.Implementations.Persistance.PersitedFilterWithBooleanOperationManager<Autodesk.Revit.DB.Element, Autodesk.Revit.DB.Parameter>.Convert(this._mainViewModel.WallsFilteringVM.Filter2);
+                this._mainViewModel.CurrentConfig.WallsFilterRules.Filters[2] = CommonControls.Filtering.Implementations.Persistance.PersitedFilterWithBooleanOperationManager<Autodesk.Revit.DB.Element, Autodesk.Revit.DB.Parameter>.Convert(this._mainViewModel.WallsFilteringVM.Filter3);
 
 
-                this._sas.CurrentConfig.FloorsFilterRules.Filters[0] = CommonControls.Filtering.Implementations.Persistance.PersitedFilterWithBooleanOperationManager<Autodesk.Revit.DB.Element, Autodesk.Revit.DB.Parameter>.Convert(this._sas.FloorsFilteringVM.Filter1);
-                this._sas.CurrentConfig.FloorsFilterRules.Filters[1] = CommonControls.Filtering.Implementations.Persistance.PersitedFilterWithBooleanOperationManager<Autodesk.Revit.DB.Element, Autodesk.Revit.DB.Parameter>.Convert(this._sas.FloorsFilteringVM.Filter2);
-                this._sas.CurrentConfig.FloorsFilterRules.Filters[2] = CommonControls.Filtering.Implementations.Persistance.PersitedFilterWithBooleanOperationManager<Autodesk.Revit.DB.Element, Autodesk.Revit.DB.Parameter>.Convert(this._sas.FloorsFilteringVM.Filter3);
+                this._mainViewModel.CurrentConfig.FloorsFilterRules.Filters[0] = CommonControls.Filtering.Implementations.Persistance.PersitedFilterWithBooleanOperationManager<Autodesk.Revit.DB.Element, Autodesk.Revit.DB.Parameter>.Convert(this._mainViewModel.FloorsFilteringVM.Filter1);
+                this._mainViewModel.CurrentConfig.FloorsFilterRules.Filters[1] = CommonControls.Filtering.Implementations.Persistance.PersitedFilterWithBooleanOperationManager<Autodesk.Revit.DB.Element, Autodesk.Revit.DB.Parameter>.Convert(this._mainViewModel.FloorsFilteringVM.Filter2);
+                this._mainViewModel.CurrentConfig.FloorsFilterRules.Filters[2] = CommonControls.Filtering.Implementations.Persistance.PersitedFilterWithBooleanOperationManager<Autodesk.Revit.DB.Element, Autodesk.Revit.DB.Parameter>.Convert(this._mainViewModel.FloorsFilteringVM.Filter3);
 
 
-                this._sas.CurrentConfig.RoofsFilterRules.Filters[0] = CommonControls.Filtering.Implementations.Persistance.PersitedFilterWithBooleanOperationManager<Autodesk.Revit.DB.Element, Autodesk.Revit.DB.Parameter>.Convert(this._sas.RoofsFilteringVM.Filter1);
-                this._sas.CurrentConfig.RoofsFilterRules.Filters[1] = CommonControls.Filtering.Implementations.Persistance.PersitedFilterWithBooleanOperationManager<Autodesk.Revit.DB.Element, Autodesk.Revit.DB.Parameter>.Convert(this._sas.RoofsFilteringVM.Filter2);
-                this._sas.CurrentConfig.RoofsFilterRules.Filters[2] = CommonControls.Filtering.Implementations.Persistance.PersitedFilterWithBooleanOperationManager<Autodesk.Revit.DB.Element, Autodesk.Revit.DB.Parameter>.Convert(this._sas.RoofsFilteringVM.Filter3);
+                this._mainViewModel.CurrentConfig.RoofsFilterRules.Filters[0] = CommonControls.Filtering.Implementations.Persistance.PersitedFilterWithBooleanOperationManager<Autodesk.Revit.DB.Element, Autodesk.Revit.DB.Parameter>.Convert(this._mainViewModel.RoofsFilteringVM.Filter1);
+                this._mainViewModel.CurrentConfig.RoofsFilterRules.Filters[1] = CommonControls.Filtering.Implementations.Persistance.PersitedFilterWithBooleanOperationManager<Autodesk.Revit.DB.Element, Autodesk.Revit.DB.Parameter>.Convert(this._mainViewModel.RoofsFilteringVM.Filter2);
+                this._mainViewModel.CurrentConfig.RoofsFilterRules.Filters[2] = CommonControls.Filtering.Implementations.Persistance.PersitedFilterWithBooleanOperationManager<Autodesk.Revit.DB.Element, Autodesk.Revit.DB.Parameter>.Convert(this._mainViewModel.RoofsFilteringVM.Filter3);
 
 
-                this._sas.CurrentConfig.PartsFilterRules.Filters[0] = CommonControls.Filtering.Implementations.Persistance.PersitedFilterWithBooleanOperationManager<Autodesk.Revit.DB.Element, Autodesk.Revit.DB.Parameter>.Convert(this._sas.PartsFilteringVM.Filter1);
-                this._sas.CurrentConfig.PartsFilterRules.Filters[1] = CommonControls.Filtering.Implementations.Persistance.PersitedFilterWithBooleanOperationManager<Autodesk.Revit.DB.Element, Autodesk.Revit.DB.Parameter>.Convert(this._sas.PartsFilteringVM.Filter2);
-                this._sas.CurrentConfig.PartsFilterRules.Filters[2] = CommonControls.Filtering.Implementations.Persistance.PersitedFilterWithBooleanOperationManager<Autodesk.Revit.DB.Element, Autodesk.Revit.DB.Parameter>.Convert(this._sas.PartsFilteringVM.Filter3);
+                this._mainViewModel.CurrentConfig.PartsFilterRules.Filters[0] = CommonControls.Filtering.Implementations.Persistance.PersitedFilterWithBooleanOperationManager<Autodesk.Revit.DB.Element, Autodesk.Revit.DB.Parameter>.Convert(this._mainViewModel.PartsFilteringVM.Filter1);
+                this._mainViewModel.CurrentConfig.PartsFilterRules.Filters[1] = CommonControls.Filtering.Implementations.Persistance.PersitedFilterWithBooleanOperationManager<Autodesk.Revit.DB.Element, Autodesk.Revit.DB.Parameter>.Convert(this._mainViewModel.PartsFilteringVM.Filter2);
+                this._mainViewModel.CurrentConfig.PartsFilterRules.Filters[2] = CommonControls.Filtering.Implementations.Persistance.PersitedFilterWithBooleanOperationManager<Autodesk.Revit.DB.Element, Autodesk.Revit.DB.Parameter>.Convert(this._mainViewModel.PartsFilteringVM.Filter3);
 
 
-                this._sas.CurrentConfig.StructuralFramingFilterRules.Filters[0] = CommonControls.Filtering.Implementations.Persistance.PersitedFilterWithBooleanOperationManager<Autodesk.Revit.DB.Element, Autodesk.Revit.DB.Parameter>.Convert(this._sas.StructuralFramingFilteringVM.Filter1);
-                this._sas.CurrentConfig.StructuralFramingFilterRules.Filters[1] = CommonControls.Filtering.Implementations.Persistance.PersitedFilterWithBooleanOperationManager<Autodesk.Revit.DB.Element, Autodesk.Revit.DB.Parameter>.Convert(this._sas.StructuralFramingFilteringVM.Filter2);
-                this._sas.CurrentConfig.StructuralFramingFilterRules.Filters[2] = CommonControls.Filtering.Implementations.Persistance.PersitedFilterWithBooleanOperationManager<Autodesk.Revit.DB.Element, Autodesk.Revit.DB.Parameter>.Convert(this._sas.StructuralFramingFilteringVM.Filter3);
+                this._mainViewModel.CurrentConfig.StructuralFramingFilterRules.Filters[0] = CommonControls.Filtering.Implementations.Persistance.PersitedFilterWithBooleanOperationManager<Autodesk.Revit.DB.Element, Autodesk.Revit.DB.Parameter>.Convert(this._mainViewModel.StructuralFramingFilteringVM.Filter1);
+                this._mainViewModel.CurrentConfig.StructuralFramingFilterRules.Filters[1] = CommonControls.Filtering.Implementations.Persistance.PersitedFilterWithBooleanOperationManager<Autodesk.Revit.DB.Element, Autodesk.Revit.DB.Parameter>.Convert(this._mainViewModel.StructuralFramingFilteringVM.Filter2);
+                this._mainViewModel.CurrentConfig.StructuralFramingFilterRules.Filters[2] = CommonControls.Filtering.Implementations.Persistance.PersitedFilterWithBooleanOperationManager<Autodesk.Revit.DB.Element, Autodesk.Revit.DB.Parameter>.Convert(this._mainViewModel.StructuralFramingFilteringVM.Filter3);
 
             }
             catch (Exception ex)
@@ -236,7 +236,7 @@ namespace EvdaNex.PanelPacker.UI.PackageConfigUI
                 Autodesk.Revit.UI.TaskDialog.Show("Error", ex.Message);
                 throw;
             }
-            return this._sas.CurrentConfig;
+            return this._mainViewModel.CurrentConfig;
 
         }
 

@@ -57,9 +57,9 @@ namespace EvdaNex.PanelPacker.UI.PackageConfigUI
                     singleton.Form.HelpUrl = cEHelp.HelpUrl;                    
                     singleton.Form.Title = title;
 
-                    ConfigurableWindowSettings constants = ConfigurableWindowSettings.Get("PackagingConfigViewSettings.xml");
+                    ConfigurableWindowSettings viewSettings = ConfigurableWindowSettings.Get("PackagingConfigViewSettings.xml");
 
-                    constants?.ApplySettings(singleton.Form);
+                    viewSettings?.ApplySettings(singleton.Form);
 
 
                     // Saves the view settings when the window closes.

@@ -82,12 +82,12 @@ public class GroupingKeysProvider : IProvider<List<IKeyProvider<IPanelAssembly>>
             {
                 foreach (var setting in configGroupBy?.GroupingKeys)
                 {
-                    var enableFilter =
+                    var matchingKey =
                         _availableKeys.Find(x => setting.KeyGuid == x.Guid);
-                    if (enableFilter != null)
+                    if (matchingKey != null)
                     {
-                        setting.KeyName = enableFilter.Name;
-                        setting.KeyProvider = enableFilter;
+                        setting.KeyName = matchingKey.Name;
+                        setting.KeyProvider = matchingKey;
                     }
                 }
             }
