@@ -251,7 +251,7 @@ public class AssemblyPanelsPacker
                     // This assumes every panel is a PanelAssembly, because SortBy exists only on
                     // that class.
                     var panel = panels[i] as Models.Implementations.PanelAssembly;
-                    var key = (keySetter as EvdaNex.Common.ValueProviders.Interfaces.IValueProvider<Element, object>).Provide(panel.E).ToString();
+                    var key = keySetter.Provide(panel.E).ToString();
 
                     panel.SortBy = key;
                 }
@@ -374,9 +374,9 @@ public class AssemblyPanelsPacker
     {
         var sPath = ConfigurePathsController.Create().GetActiveLocation();
         IDirectoryRepository<PackagingConfig> configDirectoryRepository = new XmlDirectoryRepository<PackagingConfig>(sPath, new XmlFullReaderFactory<PackagingConfig>());
-        IFactory<IRepository<PackagingConfig>, string> repoFactory2 = new XmlRepositoryFullReaderFactory<PackagingConfig>();
+        IFactory<IRepository<PackagingConfig>, string> configRepoFactory = new XmlRepositoryFullReaderFactory<PackagingConfig>();
         IProviderAsync<List<DeserializedObjectFromFile<PackagingConfig>>> configFilesProvider
-            = new AvailableConfigsProvider<PackagingConfig>(sPath, repoFactory2, true)
+            = new AvailableConfigsProvider<PackagingConfig>(sPath, configRepoFactory, true)
             {
                 LoadLibraryConfigsCallBack = new LibraryConfigurationFilesCopier(_docH.Doc).LoadConfigsFromLibraryToWorkingFolder
             };
@@ -392,7 +392,7 @@ public class AssemblyPanelsPacker
                                                     new PackegingConfigsChecker(),
                                                     new DefaultPackagingConfigFactory(),
                                                     configDirectoryRepository,
-                                                    repoFactory2);
+                                                    configRepoFactory);
         ConfigSelectionViewShower<DeserializedObjectFromFile<PackagingConfig>> configSelShower =
                 new ConfigSelectionViewShower<DeserializedObjectFromFile<PackagingConfig>>();
 
@@ -424,7 +424,7 @@ public class AssemblyPanelsPacker
         // Keys come from the command's host type here, unlike the Undefined lookup used earlier
         // for dimensions.
         var availableGroupingKeysPa = groupingKeysProvider.Provide();
-        var availableGroupingKeys = availableGroupingKeysPa.Select(x => (IKeyProvider<IPanelAssembly>)x).ToList();
+        var availableGroupingKeys = availableGroupingKeysPa.ToList();
 
         if (!availableGroupingKeys.IsNullOrEmptyIList())
         {

@@ -17,7 +17,7 @@ using EvdaNex.Wpf.Extensions;
 using Autodesk.Revit.Attributes;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
-using CommonControlsPackagingConfigServiceKeys = EvdaNex.CommonControls.Services.ConfigurePathsController;
+using EvdaNex.CommonControls.Services;
 
 namespace EvdaNex.PanelPacker.Commands
 {
@@ -51,8 +51,8 @@ namespace EvdaNex.PanelPacker.Commands
             {
                 // The style objects are created only for their constructors' effect and must exist
                 // before the window is shown.
-                var loadStyles = new WpfStylesPreload();
-                var loadAppStyles=new CommonControlsHack();
+                new WpfStylesPreload();
+                new CommonControlsHack();
                 ConfigurationWindowShower.ShowForm(Localization.GetString("cPackingConfig"), new DocumentContainer(UiApp, false, true));
             }
             catch (System.Exception ex)
@@ -71,7 +71,7 @@ namespace EvdaNex.PanelPacker.Commands
         /// </summary>
         public static RepositoryManager<PackagingConfig> ConstructRepositoryManager(Prism.Events.IEventAggregator eventAggregator,bool useEventForSaving,Document doc)
         {
-            var path=CommonControlsPackagingConfigServiceKeys.Create().GetActiveLocation();
+            var path=ConfigurePathsController.Create().GetActiveLocation();
             var repo = new XmlDirectoryRepository<PackagingConfig>(path, new XmlFullReaderFactory<PackagingConfig>());
 
             var repoFileTypeFactory = new XmlRepositoryFullReaderFactory<PackagingConfig>(null);

@@ -91,8 +91,7 @@ namespace EvdaNex.PanelPacker.Persistance
 
             var curRepo=new CurrentRepositoryProvider<PackagingConfig>(dirRepo,currectRepoLoader);
 
-            var curRepoManager = curRepo.GetCurrentRepository(defFactory);
-            return curRepoManager;
+            return curRepo.GetCurrentRepository(defFactory);
         }
          
         /// <summary>
@@ -399,7 +398,7 @@ namespace EvdaNex.PanelPacker.Persistance
         /// </summary>
         public static PackageType ConstructDefaultPackageType()
         {
-            var instance= new PackageType()
+            return new PackageType()
             {
                 Name = "Default Truck",
                 GUID="C401E95D-53C2-4982-908D-9519287FE7E6",
@@ -411,8 +410,6 @@ namespace EvdaNex.PanelPacker.Persistance
                     MaxLoad = 7000
                 }
             };
-
-            return instance;
         }
         internal static PackagingAlgorithm ConstructDefaultAlgorithm()
         {

@@ -12,7 +12,7 @@ namespace EvdaNex.BimCore.Models.Parameters
         public ParamInfo(Parameter parameter, bool isInstance)
         {
             _isInstance = isInstance;
-            _sharedGuid = parameter.IsShared ? parameter.GUID : (Guid?)null;
+            _sharedGuid = parameter.IsShared ? parameter.GUID : null;
             Name = parameter.Definition.Name;
             var kind = isInstance ? "Instance" : "Type";
             Guid = _sharedGuid?.ToString() ?? $"{Name}:{kind}";

@@ -23,7 +23,7 @@ namespace EvdaNex.BimCore.Services.GroupingKeys
         }
 
         public IEnumerable<IKeyProvider<T>> Provide(IEnumerable<IParamInfo> item)
-            => item.Select(info => (IKeyProvider<T>)new ParamInfoKeyProvider<T>(info.DisplayName, info.Guid,
+            => item.Select(info => new ParamInfoKeyProvider<T>(info.DisplayName, info.Guid,
                     new ValueProvider<Element, object>(e => info[e, true, true, false]))
                 {
                     KeyValueFormatter = _formatterProvider.Provide()

@@ -69,7 +69,7 @@ namespace EvdaNex.PanelPacker.Services.AssemblyPlacing
                 double maxH = 0;
                 double heightResult = 0;
                 StackAlignment orientation = _config.GetStackAlignment();
-                int ySign = orientation == StackAlignment.Left ? 1 : -1;
+                int signX = orientation == StackAlignment.Left ? 1 : -1;
                 int signY = orientation == StackAlignment.Front ? -1 : 1;
                 var packageHandler = new PanelBinPackageWithMaxLoad(_config);
 
@@ -102,7 +102,7 @@ namespace EvdaNex.PanelPacker.Services.AssemblyPlacing
                         // Advances by half the length before placing, because the instance point
                         // is the panel's centre; the other half and the column spacing are added
                         // after placing.
-                        _insertionPoint = new XYZ(_insertionPoint.X + ySign * item.Panel.Length / 2, _insertionPoint.Y, _insertionPoint.Z);
+                        _insertionPoint = new XYZ(_insertionPoint.X + signX * item.Panel.Length / 2, _insertionPoint.Y, _insertionPoint.Z);
                         if (item != null)
                         {
                             if (item.Panel?.AdditionalData?["Symbol"] != null)
@@ -116,7 +116,7 @@ namespace EvdaNex.PanelPacker.Services.AssemblyPlacing
                                 SetPanelRealElementAssemblyInstanceParameters(i, j, item);
                                 familyInstances.Add(newStackPanelFamilyInstance);
                                 j++;
-                                _insertionPoint = new XYZ(_insertionPoint.X + ySign * (item.Panel.Length / 2) + ySign * (_config?.Spacing?.ColumnSpacing ?? 0), _insertionPoint.Y, _insertionPoint.Z);
+                                _insertionPoint = new XYZ(_insertionPoint.X + signX * (item.Panel.Length / 2) + signX * (_config?.Spacing?.ColumnSpacing ?? 0), _insertionPoint.Y, _insertionPoint.Z);
                             }
                         }
                     }
@@ -190,8 +190,7 @@ namespace EvdaNex.PanelPacker.Services.AssemblyPlacing
             // the back according to signY.
             double result = maxHAllStack == 0 ? 0 : (maxHAllStack - item.Panel.H) / 2;
             var newStackPanelPoint = new XYZ(_insertionPoint.X, _insertionPoint.Y + (signY * result), _insertionPoint.Z);
-            FamilyInstance familyInstanceResult = CreateFamilyInstanceUtils.NewFamilyInstance(_docH.Doc, newStackPanelPoint, item.Panel.AdditionalData["Symbol"] as FamilySymbol, StructuralType.NonStructural);
-            return familyInstanceResult;
+            return CreateFamilyInstanceUtils.NewFamilyInstance(_docH.Doc, newStackPanelPoint, item.Panel.AdditionalData["Symbol"] as FamilySymbol, StructuralType.NonStructural);
         }
 
         private void SetPanelRealElementAssemblyInstanceParameters(int iRowNumber, int jColumnNumber, Item item)
@@ -212,7 +211,7 @@ namespace EvdaNex.PanelPacker.Services.AssemblyPlacing
                                 {
                                     // Only assembly members in these two built-in categories
                                     // receive the truck tags.
-                                    if (ele.Category.Id.IntOrLong() == -2001320 || ele.Category.Id.IntOrLong() == -2000100)
+                                    if (ele.Category.Id.IntOrLong() == (long)BuiltInCategory.OST_StructuralFraming || ele.Category.Id.IntOrLong() == (long)BuiltInCategory.OST_Columns)
                                     {
                                         ele.SetParameterValue("FM TR Type", _config.Package.Name);
                                         ele.SetParameterValue("FM TR Number", _truckNumber.ToString());

@@ -72,7 +72,7 @@ namespace EvdaNex.PanelPacker.Services.AssemblyPlacing
                     Bin package = packages[i];
                     // Right alignment places panels towards negative X; every other alignment
                     // places them towards positive X.
-                    int ySign = orientation == StackAlignment.Right ? -1 : 1;
+                    int signX = orientation == StackAlignment.Right ? -1 : 1;
 
                     // Signed half of the widest panel: moving by it before the row and again after
                     // centres the row on its Y line.
@@ -82,7 +82,7 @@ namespace EvdaNex.PanelPacker.Services.AssemblyPlacing
                     int j = 1;
                     foreach (Item item in package.ItemsAssigned)
                     {
-                        _insertionPoint = new XYZ(_insertionPoint.X + ySign * item.Panel.Length / 2, _insertionPoint.Y, _insertionPoint.Z);
+                        _insertionPoint = new XYZ(_insertionPoint.X + signX * item.Panel.Length / 2, _insertionPoint.Y, _insertionPoint.Z);
                         if (item != null)
                         {
                             if (item.Panel?.AdditionalData?["Symbol"] != null)
@@ -93,7 +93,7 @@ namespace EvdaNex.PanelPacker.Services.AssemblyPlacing
                                 SetPanelRealElementAssemblyInstanceParameters(i, j, item);
                                 familyInstances.Add(newStackPanelFamilyInstance);
                                 j++;
-                                _insertionPoint = new XYZ(_insertionPoint.X + ySign * (item.Panel.Length / 2) + ySign * (_config?.Spacing?.ColumnSpacing ?? 0), _insertionPoint.Y, _insertionPoint.Z);
+                                _insertionPoint = new XYZ(_insertionPoint.X + signX * (item.Panel.Length / 2) + signX * (_config?.Spacing?.ColumnSpacing ?? 0), _insertionPoint.Y, _insertionPoint.Z);
                             }
                         }
                     }
@@ -162,8 +162,7 @@ namespace EvdaNex.PanelPacker.Services.AssemblyPlacing
 
         private FamilyInstance CreateStackPanelFamilyInstance(Item item)
         {
-            FamilyInstance familyInstanceResult = CreateFamilyInstanceUtils.NewFamilyInstance(_docH.Doc, _insertionPoint, item.Panel.AdditionalData["Symbol"] as FamilySymbol, StructuralType.NonStructural);
-            return familyInstanceResult;
+            return CreateFamilyInstanceUtils.NewFamilyInstance(_docH.Doc, _insertionPoint, item.Panel.AdditionalData["Symbol"] as FamilySymbol, StructuralType.NonStructural);
         }
 
         private void SetPanelRealElementAssemblyInstanceParameters(int iRowNumber, int jColumnNumber, Item item)
@@ -182,7 +181,7 @@ namespace EvdaNex.PanelPacker.Services.AssemblyPlacing
                             {
                                 if (ele.Category != null)
                                 {
-                                    if (ele.Category.Id.IntOrLong() == -2001320 || ele.Category.Id.IntOrLong() == -2000100)
+                                    if (ele.Category.Id.IntOrLong() == (long)BuiltInCategory.OST_StructuralFraming || ele.Category.Id.IntOrLong() == (long)BuiltInCategory.OST_Columns)
                                     {
                                         ele.SetParameterValue("FM TR Type", _config.Package.Name);
                                         ele.SetParameterValue("FM TR Number", _truckNumber.ToString());

@@ -27,11 +27,10 @@ namespace EvdaNex.PanelPacker.Services.Factories
             // Keeps only non-empty beams; Undefined is passed as the structural material type.
             IFilter<Element> nonEmptyFraming = new IsNonEmptyBeam(StructuralMaterialType.Undefined);
 
-            var files = ByDocumentInfoProvider.Create(documnetInfos).
+            return ByDocumentInfoProvider.Create(documnetInfos).
                 AddCategory(BuiltInCategory.OST_StructuralFraming).AddCategory(BuiltInCategory.OST_Columns).
                 AllVisibleInView(_exportAllInstancesVisibleInView).
                 WithAdditionalElementFilter(nonEmptyFraming);
-            return files;
         }
     }
 }

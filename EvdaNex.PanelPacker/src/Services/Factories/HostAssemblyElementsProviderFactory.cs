@@ -33,11 +33,10 @@ namespace EvdaNex.PanelPacker.Services.Factories
             // FamilyInstance adds no "Framing" value check, so every assembly with the size
             // parameters passes.
             var preFilterAssembly = CreateHostAssemblyFilter(HostType.FamilyInstance);
-            var files = ByDocumentInfoProvider.Create(documnetInfos).
+            return ByDocumentInfoProvider.Create(documnetInfos).
                 AddCategory(BuiltInCategory.OST_Assemblies).
                 AllVisibleInView(_exportAllInstancesVisibleInView).
                 WithAdditionalElementFilter(preFilterAssembly);
-            return files;
         }
 
         /// <summary>
@@ -150,25 +149,25 @@ namespace EvdaNex.PanelPacker.Services.Factories
         /// The test is on the parameter name passed in, not on the filter, so a renamed width
         /// parameter without "Width" gets no depth fallback.
         /// </summary>
-        private static void AddAlternativeDepthParameterForWidth(ref IFilter<Element> containsLength, string lengthParameterName)
+        private static void AddAlternativeDepthParameterForWidth(ref IFilter<Element> containsParameter, string parameterName)
         {
 
-            if (lengthParameterName.Contains("Width"))
+            if (parameterName.Contains("Width"))
             {
                 var NotNulldepthCollector = new NotNullParameterFilter(
                 new ParameterByParameterNameProviderAndSharedOrNot(DepthParamName, true).SearchByNameIfNone());
 
-                ICompositionFilter<Element> containsLengthWithDepth = new CompositeElementOrFilter<Element>();
+                ICompositionFilter<Element> containsParameterOrDepth = new CompositeElementOrFilter<Element>();
                 var filters = new List<IFilter<Element>>()
                 {
-                    containsLength,
+                    containsParameter,
                     NotNulldepthCollector
                 };
-                containsLengthWithDepth.Filters.AddRange(filters);
+                containsParameterOrDepth.Filters.AddRange(filters);
 
                 // The caller's filter is replaced with an OR of the original check and a non-null
                 // depth check.
-                containsLength = containsLengthWithDepth;
+                containsParameter = containsParameterOrDepth;
             }
         }
     }

@@ -20,8 +20,7 @@ namespace EvdaNex.PanelPacker.Services.Factories
         public IParameterValueCollector<IPanelAssembly, Element, Parameter, object> Construct()
         {
             // The calculator is shared with whoever created this factory, not made here.
-            var hostAssemblyHeightWidthLength = new HostAssemblyHeightWidthLength(                _boundaryCalculator);
-            return hostAssemblyHeightWidthLength;
+            return new HostAssemblyHeightWidthLength(_boundaryCalculator);
         }
     }
 }

@@ -18,10 +18,7 @@ namespace EvdaNex.PanelPacker.Services.FailureHandlers
         public List<ElementId> elementsId = new List<ElementId>();
         public FailureProcessingResult PreprocessFailures(FailuresAccessor failuresAccessor)
         {
-            List<FailureResolutionType> types = new List<FailureResolutionType>();
-            List<FailureMessageAccessor> failData = new List<FailureMessageAccessor>();
             var fma = failuresAccessor.GetFailureMessages();
-            var transactionName =  failuresAccessor.GetTransactionName();
             
             foreach (FailureMessageAccessor failureMessageAccessor in fma)
             {
@@ -41,10 +38,9 @@ namespace EvdaNex.PanelPacker.Services.FailureHandlers
                 }
 
                 var failId = failureMessageAccessor.GetFailureDefinitionId();
-                var elm = failureMessageAccessor.GetFailingElementIds().ToList();
                 // Holds only the failing ids of the last non-warning message seen, replacing any
                 // earlier ones.
-                elementsId = elm;
+                elementsId = failureMessageAccessor.GetFailingElementIds().ToList();
                 if (failId == BuiltInFailures.CutFailures.CannotCutJoinedElement)
                 {
                     // The failure is resolved but the result is still a rollback, so the

@@ -33,8 +33,6 @@ public class HostAssemblyDepth : IParameterValueCollector<IPanelAssembly, Elemen
         // A missing parameter makes the cast throw, and the chain stops before NextStep runs.
         item.W = (double)ParameterValueProvider?.Provide(item.E);
 
-        var isZero = item.W.IsDoubleEqual(0);
-
         NextStep?.Collect(item);
     }
 }

@@ -38,11 +38,7 @@ public class HostAssemblyHeightWidthLength : IParameterValueCollector<IPanelAsse
         var w = (double)ParameterValueProviderW?.Provide(item.E);
         var l = (double)ParameterValueProviderL?.Provide(item.E);
 
-        var hIsZero = h.IsDoubleEqual(0);
-
         item.H = h;
-
-        var wIsZero = w.IsDoubleEqual(0);
 
         item.W = w;
 
@@ -53,8 +49,6 @@ public class HostAssemblyHeightWidthLength : IParameterValueCollector<IPanelAsse
             item.W = h;
             item.H = w;
         }
-
-        var lIsZero = l.IsDoubleEqual(0);
 
         item.Length = l;
 

@@ -26,7 +26,7 @@ namespace EvdaNex.BimCore.Services.Parameters.ParameterValues.Double
                 case StorageType.Double: return parameter.AsDouble();
                 case StorageType.Integer: return (double)parameter.AsInteger();
             }
-            return _returnNullIfMissing ? null : (object)0d;
+            return _returnNullIfMissing ? null : 0d;
         }
     }
 }
