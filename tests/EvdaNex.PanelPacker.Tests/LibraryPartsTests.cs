@@ -17,7 +17,7 @@ using Xunit;
 
 namespace EvdaNex.PanelPacker.Tests;
 
-/// <summary>The public classes with behaviour in the library fragments 002-014.</summary>
+/// <summary>The public classes with behaviour in the add-in's libraries.</summary>
 public class LibraryPartsTests
 {
     private static Line L(double x0, double y0, double x1, double y1) => Line.CreateBound(new XYZ(x0, y0, 0), new XYZ(x1, y1, 0));

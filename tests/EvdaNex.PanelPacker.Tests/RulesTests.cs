@@ -30,7 +30,7 @@ using static EvdaNex.PanelPacker.Tests.TestHost;
 
 namespace EvdaNex.PanelPacker.Tests;
 
-/// <summary>The rules the packing jobs rest on.</summary>
+/// <summary>The rules packing rests on.</summary>
 public class RulesTests
 {
     private static IPanelAssembly P(double length, double w = 300, double mass = 100) =>
@@ -85,8 +85,8 @@ public class RulesTests
     public void Placer_without_a_point_places_nothing(Type placer)
     {
         var m = new Model();
-        var stacks = (IAssemblyTypePlacer)Activator.CreateInstance(placer, m.DocH, Config(c => c.ManageConfig()), null, 1);
-        Assert.Empty(stacks.Place(new List<Bin> { Row(300, 100) }));
+        var assemblyTypePlacer = (IAssemblyTypePlacer)Activator.CreateInstance(placer, m.DocH, Config(c => c.ManageConfig()), null, 1);
+        Assert.Empty(assemblyTypePlacer.Place(new List<Bin> { Row(300, 100) }));
     }
 
     [Fact]
